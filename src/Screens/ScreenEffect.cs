@@ -1,0 +1,45 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace SurvivalGame.Screens
+{
+    public class ScreenEffect
+    {
+        public bool remove;
+        protected static float DEPTH = 0.92f;
+        public virtual void Update(float ms) { }
+        public virtual void Draw(SpriteBatch b) { }
+    }
+
+    class ScreenEffectFade : ScreenEffect
+    {
+        int life;
+        int maxLife;
+
+        public ScreenEffectFade(int time)
+        {
+            maxLife = time;
+            life = time;
+        }
+
+        public override void Update(float ms)
+        {
+            // Counts frames, not time; ms is ignored. A fade of 60 lasts 61 updates.
+            if (life-- <= 0)
+                remove = true;
+            base.Update(ms);
+        }
+
+        public override void Draw(SpriteBatch b)
+        {
+            b.Draw(Art.i.sqaure, Settings.GetScreen(), null, Color.Black * GetAlpha(), 0, Vector2.Zero, SpriteEffects.None, DEPTH);
+            base.Draw(b);
+        }
+
+        float GetAlpha()
+        {
+            // Alpha starts at 1.1 when life equals maxLife and falls linearly to 0.
+            return ((float)life + (life * 0.1f)) / (float)maxLife;
+        }
+    }
+}

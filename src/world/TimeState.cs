@@ -1,0 +1,7 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace SurvivalGame.world
+{
+    enum TimeState { Dawn, Day, Dusk, Night };
+}
