@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SurvivalGame.Entities.Projectiles;
-using SurvivalGame.Gui.Miscellaneous;
 using SurvivalGame.Items;
-using SurvivalGame.Tiles;
 
 namespace SurvivalGame
 {

@@ -3,13 +3,11 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using SurvivalGame.Screens;
 using SurvivalGame.Sounds;
-using System.Windows.Forms;
 #endregion
 
 namespace SurvivalGame
@@ -35,9 +33,9 @@ namespace SurvivalGame
             Settings.ScreenWidth = 1280;
             Settings.ScreenHeight = 720;
 
-            System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.PrimaryScreen;
-            Settings.Monitor_Width = screen.Bounds.Width;
-            Settings.Monitor_Height = screen.Bounds.Height;
+            DisplayMode screen = GraphicsAdapter.DefaultAdapter.CurrentDisplayMode;
+            Settings.Monitor_Width = screen.Width;
+            Settings.Monitor_Height = screen.Height;
             
             graphics.PreferredBackBufferWidth = Settings.ScreenWidth;
             graphics.PreferredBackBufferHeight = Settings.ScreenHeight;

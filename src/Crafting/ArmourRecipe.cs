@@ -1,5 +1,4 @@
 using SurvivalGame.Items;
-using SurvivalGame.Tiles;
 
 namespace SurvivalGame.Crafting
 {

@@ -378,7 +378,7 @@ namespace SurvivalGame.Entities
             List<Resource> loot = info.GetDrops();
 
             for (int i = 0; i < loot.Count; i++)
-                l.Add(new ItemEntity(Item.GetItem(loot[i]), pos));
+                l.Add(new ItemEntity(Item.GetItem(loot[i], -1), pos));
         }
 
         private float DistanceToPlayer() { return Vector2.Distance(pos, l.playerPointer.pos); }

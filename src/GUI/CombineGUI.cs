@@ -3,8 +3,6 @@ using SurvivalGame.Items.Resources;
 using SurvivalGame.Crafting;
 using SurvivalGame.Entities.PlayerFolder;
 using Microsoft.Xna.Framework;
-using SurvivalGame.Items.Combining;
-using ForsakenIsleAlpha.Items.Combining;
 using Microsoft.Xna.Framework.Graphics;
 using SurvivalGame.Menus;
 

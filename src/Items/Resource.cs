@@ -5,10 +5,8 @@ using SurvivalGame.TileEngine;
 using ForsakenIsleAlpha.Items;
 using ForsakenIsleAlpha.Items.Resources;
 using SurvivalGame.Items.Resources;
-using SurvivalGame.MenuEngine;
 using SurvivalGame.StatusEffects;
 using SurvivalGame.Entities.Projectiles;
-using SurvivalGame.Items.Tools;
 
 namespace SurvivalGame.Items
 {
@@ -214,11 +212,8 @@ namespace SurvivalGame.Items
         public static Resource cookedchicken = new ConsumableResource("熟鸡肉", 114).AddHunger(12);
 
         //115
-        public static Resource woodArrow = new AmmoResource("木箭", 115, 1, "弓箭", Projectile.arrow).SetInfo("普通的箭");
-        /// <summary>
-        /// This bow accepts only ammo whose type string is exactly "木箭".
-        /// </summary>
-        public static Resource bow = new WeaponResource("弓箭", 116, 3, 3, 0.4f, 7, Projectile.arrow, 1, "远程").SetAmmoType("木箭");
+        public static Resource woodArrow = new AmmoResource("木箭", 115, 1, "arrow", Projectile.arrow).SetInfo("普通的箭");
+        public static Resource bow = new WeaponResource("弓箭", 116, 3, 3, 0.4f, 7, Projectile.arrow, 1, "远程").SetAmmoType("arrow");
 
         public static Resource swordhilt = new Resource("木剑柄", 117);
         public static Resource ashes = new Resource("灰烬", 118);

@@ -5,7 +5,6 @@ using SurvivalGame.Items.Resources;
 using SurvivalGame.TileEngine;
 using SurvivalGame.Entities;
 using SurvivalGame.world;
-using SurvivalGame.AudioSys.Sounds;
 using ForsakenIsleAlpha.Items;
 
 namespace SurvivalGame.Items

@@ -16,7 +16,7 @@ namespace SurvivalGame.Menus
     class WikiMenu : Menu
     {
         public static Texture2D back = Art.Load("Screens\\WikiScreen");
-        ItemWiki.CraftWiki itemWiki;
+        CraftWiki itemWiki;
         ItemWikiBox[] itemBoxes;
 
         int page = 0, maxPage;
@@ -27,7 +27,7 @@ namespace SurvivalGame.Menus
         ScreenButton pageRight;
         ScreenButton pageLeft;
 
-        ItemWiki.WikiProgressBar progressBar;
+        WikiProgressBar progressBar;
 
 
         public WikiMenu(PlayerEntity p)
@@ -79,7 +79,7 @@ namespace SurvivalGame.Menus
             //页数显示
             Font.WriteCenter(b, new Vector2(Settings.ScreenWidth / 2, 400 + ya), "页 " + (page + 1) + "/" + maxPage, 5, .81f);
             Font.WriteCenter(b, new Vector2(Settings.ScreenWidth / 2, 50 + ya), "发现", 5, 0.81f);
-            this.progressBar.Draw(b);
+            this.progressBar.Draw(b, 0.81f);
             //绘制信息框
             for (int i = 0; i < xRow * yRow; i++)
             {

@@ -78,14 +78,14 @@ namespace SurvivalGame.Screens
         {
             IslandGame game = new IslandGame();
             game.LoadGame();
-            screenMan.SetScreen(new Gameplay.GameplayScreen(game));
+            screenMan.SetScreen(new GameplayScreen(game));
         }
 
         void StartNewGame()
         {
             IslandGame game = new IslandGame();
             game.Init();
-            screenMan.SetScreen(new Gameplay.GameplayScreen(game));
+            screenMan.SetScreen(new GameplayScreen(game));
         }
 
         void ExitGame()

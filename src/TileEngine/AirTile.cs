@@ -3,7 +3,6 @@ using Microsoft.Xna.Framework.Graphics;
 using SurvivalGame.Entities;
 using SurvivalGame.Items;
 using SurvivalGame.world;
-using SurvivalGame.Tiles;
 
 namespace SurvivalGame.TileEngine
 {

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using SurvivalGame.Entities;
 using SurvivalGame.Items;
 using SurvivalGame.world;
-using SurvivalGame.Tiles;
 using System.Collections.Generic;
 using SurvivalGame.Crafting;
 

@@ -2,6 +2,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SurvivalGame.Entities;
 using SurvivalGame.Items;
+using SurvivalGame.world;
 namespace SurvivalGame.TileEngine
 {
     /// <summary>

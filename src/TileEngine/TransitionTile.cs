@@ -1,5 +1,6 @@
 using SurvivalGame.Entities;
 using SurvivalGame.Items;
+using SurvivalGame.world;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 namespace SurvivalGame.TileEngine

@@ -1,9 +1,7 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using SurvivalGame.Entities;
-using SurvivalGame.StructureEngine;
 using SurvivalGame.TileEngine;
-using SurvivalGame.GameGUI;
 using SurvivalGame;
 
 namespace SurvivalGame.world

@@ -19,7 +19,7 @@ namespace SurvivalGame.Crafting.ItemWiki {
         private Player player;
         public CraftWiki(Player player)
         {
-            Recipe[] craft = Craft.recipes;
+            Recipe[] craft = Craft.recipes.ToArray();
             this.player = player;
             // One entry per recipe slot, all starting at stage 0.
             recipesEntries = new WikiEntry[Recipe.AllRecipes.Length];

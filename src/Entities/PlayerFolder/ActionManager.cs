@@ -19,7 +19,7 @@ namespace SurvivalGame.Entities.PlayerFolder
         /// <summary>
         /// The player entity whose held item decides which cursor is drawn.
         /// </summary>
-        SurvivalGame.Entities.PlayerFolder.PlayerEntity pE;
+        SurvivalGame.Entities.PlayerEntity pE;
         Player p;
         public ActionManager(PlayerEntity pE)
         {

@@ -23,7 +23,7 @@ namespace SurvivalGame.Items.Resources
 		/// </summary>
 		public byte statusImmune = Byte.MaxValue;
 
-		public ArmourResource(string name, int sprite, int def, int armourSprite, int slot) : base(name, sprite)
+		public ArmourResource(string name, int sprite, int def, int armourSprite, int slot = 0) : base(name, sprite)
 		{
 			this.slot = slot;
 			this.def = def;

@@ -14,7 +14,7 @@ namespace SurvivalGame.Items.Resources
 		public int toPlace;
 		public int[] canPlace;
 
-		public PlaceableResource(String name, int sprite, int toPlace, int[] canPlace)
+		public PlaceableResource(String name, int sprite, int toPlace, params int[] canPlace)
 			: base(name, sprite)
 		{
 			this.toPlace = toPlace;

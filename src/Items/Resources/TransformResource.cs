@@ -14,7 +14,7 @@ namespace SurvivalGame.Items.Resources
 		Resource transform;
 		int[] useOn;
 
-		public TransformResource(string name, int sprite, Resource transform, int[] useOn)
+		public TransformResource(string name, int sprite, Resource transform, params int[] useOn)
 			: base(name, sprite)
 		{
 			this.transform = transform;

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using Microsoft.Xna.Framework.Input;
+using SurvivalGame;
+using SurvivalGame.Screens;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SurvivalGame.Tests
+{
+    /// <summary>
+    /// The real Game1 lives on one thread of its own (its GL context is bound to it); tests hand
+    /// their work to that thread. Saves go to a fresh folder.
+    /// </summary>
+    public static class GameHost
+    {
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        public static Game1 Game;
+        public const float Frame = 1 / 60f;
+
+        static GameHost()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "sgtest" + Guid.NewGuid()));
+            // The thread touches only locals: GameHost's own statics are not ready until this ends.
+            Exception err = null;
+            Game1 game = null;
+            BlockingCollection<Action> queue = work;
+            ManualResetEventSlim ready = new ManualResetEventSlim();
+            Thread t = new Thread(() =>
+            {
+                try { game = new Game1(); game.RunOneFrame(); }
+                catch (Exception e) { err = e; }
+                ready.Set();
+                foreach (Action a in queue.GetConsumingEnumerable()) a();
+            }) { IsBackground = true };
+            t.Start();
+            ready.Wait();
+            if (err != null) ExceptionDispatchInfo.Capture(err).Throw();
+            Game = game;
+        }
+
+        public static void Run(Action a)
+        {
+            Exception err = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            work.Add(() => { try { a(); } catch (Exception e) { err = e; } done.Set(); });
+            done.Wait();
+            if (err != null) ExceptionDispatchInfo.Capture(err).Throw();
+        }
+
+        public static ScreenManager Screens =>
+            (ScreenManager)typeof(Game1).GetField("screenMan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+
+        /// <summary>
+        /// Sets the mouse and the given keys as a player would hold them, then runs the active
+        /// screen's own update for the given number of frames.
+        /// </summary>
+        public static void Step(int frames = 1, int x = -1, int y = -1, bool left = false, bool right = false, int scroll = 0, params Keys[] keys)
+        {
+            for (int f = 0; f < frames; f++)
+            {
+                Input.mousePrev = Input.mouseCur;
+                Input.keyPrev = Input.keyCur;
+                if (x < 0) { x = (int)Input.mouseX; y = (int)Input.mouseY; }
+                Input.mouseCur = new MouseState(x, y, scroll, left ? ButtonState.Pressed : ButtonState.Released,
+                    ButtonState.Released, right ? ButtonState.Pressed : ButtonState.Released, ButtonState.Released, ButtonState.Released);
+                Input.keyCur = new KeyboardState(keys);
+                Input.mouseX = x; Input.mouseY = y; Input.mouseScroll = scroll;
+                foreach (Input.key k in Input.keys) k.CheckPresses(Input.keyCur, Input.keyPrev);
+                Screens.active.Update(Frame);
+            }
+        }
+    }
+}
