@@ -20,6 +20,7 @@ namespace SurvivalGame.Tests
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         public static Game1 Game;
+        public static Screen FirstScreen;
         public const float Frame = 1 / 60f;
 
         static GameHost()
@@ -41,6 +42,7 @@ namespace SurvivalGame.Tests
             ready.Wait();
             if (err != null) ExceptionDispatchInfo.Capture(err).Throw();
             Game = game;
+            FirstScreen = Screens.active;
         }
 
         public static void Run(Action a)
@@ -57,7 +59,7 @@ namespace SurvivalGame.Tests
 
         /// <summary>
         /// Sets the mouse and the given keys as a player would hold them, then runs the active
-        /// screen's own update for the given number of frames.
+        /// screen's own update (scroll moves the wheel by that much each frame) for the given number of frames.
         /// </summary>
         public static void Step(int frames = 1, int x = -1, int y = -1, bool left = false, bool right = false, int scroll = 0, params Keys[] keys)
         {
@@ -66,10 +68,11 @@ namespace SurvivalGame.Tests
                 Input.mousePrev = Input.mouseCur;
                 Input.keyPrev = Input.keyCur;
                 if (x < 0) { x = (int)Input.mouseX; y = (int)Input.mouseY; }
-                Input.mouseCur = new MouseState(x, y, scroll, left ? ButtonState.Pressed : ButtonState.Released,
+                int wheel = Input.mousePrev.ScrollWheelValue + scroll;
+                Input.mouseCur = new MouseState(x, y, wheel, left ? ButtonState.Pressed : ButtonState.Released,
                     ButtonState.Released, right ? ButtonState.Pressed : ButtonState.Released, ButtonState.Released, ButtonState.Released);
                 Input.keyCur = new KeyboardState(keys);
-                Input.mouseX = x; Input.mouseY = y; Input.mouseScroll = scroll;
+                Input.mouseX = x; Input.mouseY = y; Input.mouseScroll = wheel;
                 foreach (Input.key k in Input.keys) k.CheckPresses(Input.keyCur, Input.keyPrev);
                 Screens.active.Update(Frame);
             }

@@ -8,7 +8,7 @@ namespace SurvivalGame.Tests
         [Fact]
         public void FirstFrameShowsTheMainMenu()
         {
-            GameHost.Run(() => Assert.IsType<MainMenuScreen>(GameHost.Screens.active));
+            Assert.IsType<MainMenuScreen>(GameHost.FirstScreen);
         }
     }
 }
