@@ -29,7 +29,7 @@ namespace SurvivalGame.Tests
                     Island = ((GameplayScreen)GameHost.Screens.active).game;
                 }
                 else
-                    GameHost.Screens.SetScreen(((GameplayScreen)GameHost.Screens.active) ?? new GameplayScreen(Island));
+                    GameHost.Screens.SetScreen(new GameplayScreen(Island));
             });
         }
 
