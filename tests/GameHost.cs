@@ -54,6 +54,37 @@ namespace SurvivalGame.Tests
             if (err != null) ExceptionDispatchInfo.Capture(err).Throw();
         }
 
+        /// <summary>
+        /// Draws the active screen as Game1 does, into an off-screen target, and returns its pixels.
+        /// </summary>
+        public static Microsoft.Xna.Framework.Color[] Render()
+        {
+            var device = Game.GraphicsDevice;
+            using var target = new Microsoft.Xna.Framework.Graphics.RenderTarget2D(device, Settings.ScreenWidth, Settings.ScreenHeight);
+            using var batch = new Microsoft.Xna.Framework.Graphics.SpriteBatch(device);
+            device.SetRenderTarget(target);
+            device.Clear(Microsoft.Xna.Framework.Color.Transparent);
+            batch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.FrontToBack, null, Microsoft.Xna.Framework.Graphics.SamplerState.PointClamp, null, null);
+            Screens.Draw(batch);
+            batch.End();
+            device.SetRenderTarget(null);
+            var pixels = new Microsoft.Xna.Framework.Color[Settings.ScreenWidth * Settings.ScreenHeight];
+            target.GetData(pixels);
+            return pixels;
+        }
+
+        /// <summary>
+        /// How many pixels of the region differ between two renders.
+        /// </summary>
+        public static int Changed(Microsoft.Xna.Framework.Color[] a, Microsoft.Xna.Framework.Color[] b, Microsoft.Xna.Framework.Rectangle r)
+        {
+            int n = 0;
+            for (int y = r.Top; y < r.Bottom; y++)
+                for (int x = r.Left; x < r.Right; x++)
+                    if (a[x + y * Settings.ScreenWidth] != b[x + y * Settings.ScreenWidth]) n++;
+            return n;
+        }
+
         public static ScreenManager Screens =>
             (ScreenManager)typeof(Game1).GetField("screenMan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
 
