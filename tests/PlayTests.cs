@@ -22,7 +22,7 @@ namespace SurvivalGame.Tests
         /// <summary>
         /// Clears the player's surroundings to grass and stands it in the middle, bare-handed.
         /// </summary>
-        public static void Clearing(int cx = 128, int cy = 128)
+        internal static void Clearing(int cx = 128, int cy = 128)
         {
             if (On.GetInfo().id != IslandGame.OVERWORLD) ThePlayer.ChangeLevel(IslandGame.OVERWORLD);
             for (int x = cx - 6; x <= cx + 6; x++)
