@@ -28,8 +28,11 @@ namespace SurvivalGame.Tests
             for (int x = cx - 6; x <= cx + 6; x++)
                 for (int y = cy - 6; y <= cy + 6; y++)
                     Put(x, y, Tile.GRASS);
-            foreach (Entity e in On.entities.Where(e => !(e is PlayerEntity))) e.Remove();
             P.MoveToTileCenter(cx, cy);
+            foreach (Entity e in On.entities.Where(e => !(e is PlayerEntity) && Vector2.Distance(e.pos, P.pos) < 1000)) e.Remove();
+            P.life = P.GetMaxLife();
+            P.statusEffects.RemoveAll();
+            ThePlayer.stats.ResetAll();
             Camera.MoveTo(P.pos);
             P.items.RemoveAll();
             P.hotbar.items.RemoveAll();
