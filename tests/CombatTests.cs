@@ -199,10 +199,9 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 Creature cow = Spawn(Creature.cow, new Vector2(0, 300));
-                cow.acc = Vector2.Zero;
+                cow.speed = 0;
                 cow.Update(0.01f);
                 Texture2D first = cow.tex;
-                cow.acc = Vector2.Zero;
                 cow.Update(0.3f);
                 Assert.NotSame(first, cow.tex);
                 Assert.Same(cow.idle, Field<Animation>(cow, "currentAnim"));
