@@ -23,13 +23,18 @@ namespace SurvivalGame.Tests
 
         static Screen Active => GameHost.Screens.active;
 
+        /// <summary>
+        /// With a save the main menu's buttons sit one row (90 pixels) lower.
+        /// </summary>
+        static int Row => File.Exists(SaveTests.SaveFile) ? 90 : 0;
+
         [Fact]
         public void HelpShowsTheControlsAndBackReturnsToTheMenu()
         {
             GameHost.Run(() =>
             {
                 GameHost.Screens.SetScreen(new MainMenuScreen());
-                Click(640, 400);
+                Click(640, 400 + Row);
                 Assert.IsType<ControlScreen>(Active);
                 Click(200, Settings.ScreenHeight - 100);
                 Assert.IsType<MainMenuScreen>(Active);
@@ -43,7 +48,7 @@ namespace SurvivalGame.Tests
             {
                 bool autosave = Settings._AUTOSAVE;
                 GameHost.Screens.SetScreen(new MainMenuScreen());
-                Click(640, 490);
+                Click(640, 490 + Row);
                 Assert.IsType<OptionsScreen>(Active);
                 Click(790, 250);
                 Assert.Equal(new Point(1280, 1024), ((OptionsScreen)Active).GetResolution());
@@ -59,7 +64,7 @@ namespace SurvivalGame.Tests
                 Settings._AUTOSAVE = autosave;
                 GameHost.Game.ChangeResolution(1280, 720);
                 GameHost.Screens.SetScreen(new MainMenuScreen());
-                Click(640, 490);
+                Click(640, 490 + Row);
                 Click(490, 250);
                 Click(540, 410);
                 Click(640, 650);
@@ -100,7 +105,7 @@ namespace SurvivalGame.Tests
             try
             {
                 string window = Xdotool("search --sync --class SurvivalGame").Split('\n')[0];
-                Xdotool($"sleep 3 mousemove --window {window} 640 580 sleep 0.5 mousedown 1 sleep 0.3 mouseup 1");
+                Xdotool($"sleep 3 mousemove --window {window} 640 {580 + Row} sleep 0.5 mousedown 1 sleep 0.3 mouseup 1");
                 Assert.True(game.WaitForExit(30000));
                 Assert.Equal(0, game.ExitCode);
             }

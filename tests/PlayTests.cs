@@ -53,7 +53,7 @@ namespace SurvivalGame.Tests
                 Assert.True(levels[1].GetTileCountInRegion(0, 0, 256, 256, Tile.PORTALUP) > 0);
                 Point s = P.spawnPoint;
                 Assert.Equal(Tile.SAND, levels[0].GetTile(s.X, s.Y).type);
-                Assert.Equal(1f, Island.cycle.GetLight());
+                Assert.Equal(1f, StartLight);
                 Assert.Same(P, levels[0].playerPointer);
             });
         }

@@ -13,6 +13,7 @@ namespace SurvivalGame.Tests
     public static class World
     {
         public static IslandGame Island;
+        public static float StartLight;
 
         public static void EnsureGame()
         {
@@ -27,6 +28,7 @@ namespace SurvivalGame.Tests
                     GameHost.Step(1, 640, 310, left: true);
                     GameHost.Step(1, 640, 310);
                     Island = ((GameplayScreen)GameHost.Screens.active).game;
+                    StartLight = Island.cycle.GetLight();
                 }
                 else
                     GameHost.Screens.SetScreen(new GameplayScreen(Island));
