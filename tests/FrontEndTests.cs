@@ -14,12 +14,6 @@ namespace SurvivalGame.Tests
     /// </summary>
     public class FrontEndTests
     {
-        static void Click(int x, int y)
-        {
-            GameHost.Step(1, x, y);
-            GameHost.Step(1, x, y, left: true);
-            GameHost.Step(1, x, y);
-        }
 
         static Screen Active => GameHost.Screens.active;
 
@@ -34,9 +28,9 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 GameHost.Screens.SetScreen(new MainMenuScreen());
-                Click(640, 400 + Row);
+                GameHost.Click(640, 400 + Row);
                 Assert.IsType<ControlScreen>(Active);
-                Click(200, Settings.ScreenHeight - 100);
+                GameHost.Click(200, Settings.ScreenHeight - 100);
                 Assert.IsType<MainMenuScreen>(Active);
             });
         }
@@ -48,13 +42,13 @@ namespace SurvivalGame.Tests
             {
                 bool autosave = Settings._AUTOSAVE;
                 GameHost.Screens.SetScreen(new MainMenuScreen());
-                Click(640, 490 + Row);
+                GameHost.Click(640, 490 + Row);
                 Assert.IsType<OptionsScreen>(Active);
-                Click(790, 250);
+                GameHost.Click(790, 250);
                 Assert.Equal(new Point(1280, 1024), ((OptionsScreen)Active).GetResolution());
-                Click(640 - 125 + 100, 350);
-                Click(540, 410);
-                Click(640, 550);
+                GameHost.Click(640 - 125 + 100, 350);
+                GameHost.Click(540, 410);
+                GameHost.Click(640, 550);
                 Assert.IsType<MainMenuScreen>(Active);
                 Assert.Equal(1024, GameHost.Game.GraphicsDevice.PresentationParameters.BackBufferHeight);
                 Assert.Equal(0.4f, Settings.Soundfx_Level, 2);
@@ -64,10 +58,10 @@ namespace SurvivalGame.Tests
                 Settings._AUTOSAVE = autosave;
                 GameHost.Game.ChangeResolution(1280, 720);
                 GameHost.Screens.SetScreen(new MainMenuScreen());
-                Click(640, 490 + Row);
-                Click(490, 250);
-                Click(540, 410);
-                Click(640, 650);
+                GameHost.Click(640, 490 + Row);
+                GameHost.Click(490, 250);
+                GameHost.Click(540, 410);
+                GameHost.Click(640, 650);
                 Assert.IsType<MainMenuScreen>(Active);
                 Assert.Equal(720, GameHost.Game.GraphicsDevice.PresentationParameters.BackBufferHeight);
                 Assert.Equal(autosave, Settings._AUTOSAVE);
@@ -91,9 +85,9 @@ namespace SurvivalGame.Tests
                 Assert.IsType<GameplayScreen>(Active);
 
                 // The 暂停 button pauses too, and 回主菜单 goes back to the main menu.
-                Click(Settings.ScreenWidth - 30, Settings.ScreenHeight - 25);
+                GameHost.Click(Settings.ScreenWidth - 30, Settings.ScreenHeight - 25);
                 Assert.IsType<PauseScreen>(Active);
-                Click(640, 290);
+                GameHost.Click(640, 290);
                 Assert.IsType<MainMenuScreen>(Active);
             });
         }

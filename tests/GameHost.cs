@@ -55,6 +55,16 @@ namespace SurvivalGame.Tests
         }
 
         /// <summary>
+        /// A left click at (x, y): the mouse moves there, the button goes down, then up.
+        /// </summary>
+        public static void Click(int x, int y)
+        {
+            Step(1, x, y);
+            Step(1, x, y, left: true);
+            Step(1, x, y);
+        }
+
+        /// <summary>
         /// Draws the active screen as Game1 does, into an off-screen target, and returns its pixels.
         /// </summary>
         public static Microsoft.Xna.Framework.Color[] Render()

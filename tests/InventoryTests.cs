@@ -27,12 +27,7 @@ namespace SurvivalGame.Tests
         static Point Output(int i) => new Point(640 + 63 * i + 36, 305 + 36);
         static readonly Point Armour = new Point(160 + 36, 223 + 36), Bin = new Point(988 + 36, 435 + 36), Ammo = new Point(250 + 36, 510 + 36);
 
-        static void Click(Point p)
-        {
-            GameHost.Step(1, p.X, p.Y);
-            GameHost.Step(1, p.X, p.Y, left: true);
-            GameHost.Step(1, p.X, p.Y);
-        }
+        static void Click(Point p) => GameHost.Click(p.X, p.Y);
 
         static void OpenBag()
         {

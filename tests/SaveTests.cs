@@ -18,12 +18,6 @@ namespace SurvivalGame.Tests
     {
         public static string SaveFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ForsakenIsle", "ForsakenIsleSave1.dat");
 
-        static void Click(int x, int y)
-        {
-            GameHost.Step(1, x, y);
-            GameHost.Step(1, x, y, left: true);
-            GameHost.Step(1, x, y);
-        }
 
         [Fact]
         public void WithNoSaveTheMenuOffersNoContinue()
@@ -63,11 +57,11 @@ namespace SurvivalGame.Tests
 
                 GameHost.Step(1, keys: Microsoft.Xna.Framework.Input.Keys.Escape);
                 Assert.IsType<PauseScreen>(GameHost.Screens.active);
-                Click(640, 200);
-                Click(640, 290);
+                GameHost.Click(640, 200);
+                GameHost.Click(640, 290);
                 MainMenuScreen menu = Assert.IsType<MainMenuScreen>(GameHost.Screens.active);
                 Assert.True(Field<bool>(menu, "hasSave"));
-                Click(640, 310);
+                GameHost.Click(640, 310);
 
                 IslandGame loaded = Assert.IsType<GameplayScreen>(GameHost.Screens.active).game;
                 Assert.NotSame(Island, loaded);

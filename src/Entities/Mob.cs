@@ -93,7 +93,7 @@ namespace SurvivalGame.Entities
         {
             if (dir != Vector2.Zero)
                 dir.Normalize();
-            knockback = dir * force;
+            knockback += dir * force;
         }
 
         public virtual void OnHit(int damage, Entity e)
