@@ -136,7 +136,7 @@ namespace SurvivalGame.Tests
         }
 
         [Fact]
-        public void AnArcherCreaturesArrowHurtsThePlayerLessItsArmour()
+        public void ArchersArrowsHurtThePlayerLessItsArmourAndDartThrowersPoison()
         {
             GameHost.Run(() =>
             {
@@ -147,6 +147,13 @@ namespace SurvivalGame.Tests
                     GameHost.Step(1);
                 Assert.Equal(life - (7 - 3), P.life);
                 P.gear.gear.RemoveAll();
+
+                // A ranged dart thrower's darts poison.
+                PlayTests.Clearing();
+                Spawn(Creature.tribeDart, new Vector2(0, 150));
+                for (int i = 0; i < 300 && !P.statusEffects.HasEffect(StatusEffect.poison.id); i++)
+                    GameHost.Step(1);
+                Assert.True(P.statusEffects.HasEffect(StatusEffect.poison.id));
             });
         }
 

@@ -95,6 +95,7 @@ namespace SurvivalGame.Tests
         [Fact]
         public void ExitEndsTheProgramWithCodeZero()
         {
+            GameHost.Run(() => { });
             using Process game = Process.Start(Path.Combine(AppContext.BaseDirectory, "SurvivalGame"));
             try
             {

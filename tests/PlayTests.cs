@@ -64,10 +64,11 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 Clearing();
-                Vector2 start = P.pos;
+                Vector2 start = P.pos, camera = Camera.p;
                 GameHost.Step(20, keys: Keys.D);
                 Assert.True(P.pos.X > start.X + 20);
                 Assert.Equal(start.Y, P.pos.Y);
+                Assert.True(Camera.p.X > camera.X);
 
                 // A wall to the left: walking into it stops at its edge.
                 Put(P.TileX() - 1, P.TileY(), Tile.WOODWALL);

@@ -195,8 +195,11 @@ namespace SurvivalGame.Tests
 
                 Island.cycle.SetTimeDay();
                 ThePlayer.ChangeLevel(IslandGame.CAVE);
+                for (int i = x - 5; i <= x + 5; i++)
+                    for (int j = y - 5; j <= y + 5; j++)
+                        Put(i, j, Tile.DIRT);
                 GameHost.Step(1);
-                Assert.Equal(1f, On.GetTileLight(P.TileX() + 8, P.TileY()));
+                Assert.Equal(1f, On.GetTileLight(x, y));
                 ThePlayer.ChangeLevel(IslandGame.OVERWORLD);
             });
         }

@@ -117,13 +117,17 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 ThePlayer.ChangeLevel(IslandGame.CAVE);
-                PlayTests.Clearing(128, 128);
-                ThePlayer.ChangeLevel(IslandGame.CAVE);
                 int tx = P.TileX() + 2, ty = P.TileY();
+                for (int x = tx - 16; x <= tx + 8; x++)
+                    for (int y = ty - 8; y <= ty + 8; y++)
+                        Put(x, y, Tile.DIRT);
+                GameHost.Step(1);
                 Give(Resource.torch, 1);
                 Use(tx, ty);
                 GameHost.Step(2);
                 // GetTileLight gives the darkness drawn over a tile.
+                Assert.IsType<TorchTile>(On.GetTile(tx, ty));
+                Assert.Null(P.holding);
                 Assert.True(On.GetTileLight(tx, ty) < 0.5f);
                 Assert.Equal(1f, On.GetTileLight(tx - 10, ty));
 
