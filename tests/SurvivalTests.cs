@@ -179,7 +179,15 @@ namespace SurvivalGame.Tests
         {
             GameHost.Run(() =>
             {
+                // No torch or other light within reach of the tile looked at.
                 int x = P.TileX() + 8, y = P.TileY();
+                void Open()
+                {
+                    for (int i = x - 6; i <= x + 6; i++)
+                        for (int j = y - 6; j <= y + 6; j++)
+                            Put(i, j, Tile.DIRT);
+                }
+                Open();
                 float[] dark = new float[4];
                 float[] times = { 200, 420, 500, 30 };
                 for (int i = 0; i < 4; i++)
@@ -195,9 +203,7 @@ namespace SurvivalGame.Tests
 
                 Island.cycle.SetTimeDay();
                 ThePlayer.ChangeLevel(IslandGame.CAVE);
-                for (int i = x - 5; i <= x + 5; i++)
-                    for (int j = y - 5; j <= y + 5; j++)
-                        Put(i, j, Tile.DIRT);
+                Open();
                 GameHost.Step(1);
                 Assert.Equal(1f, On.GetTileLight(x, y));
                 ThePlayer.ChangeLevel(IslandGame.OVERWORLD);
