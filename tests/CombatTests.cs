@@ -7,6 +7,7 @@ using SurvivalGame.Entities.Particles;
 using SurvivalGame.Entities.Projectiles;
 using SurvivalGame.Items;
 using SurvivalGame.StatusEffects;
+using SurvivalGame.TileEngine;
 using Xunit;
 using static SurvivalGame.Tests.World;
 
@@ -117,6 +118,16 @@ namespace SurvivalGame.Tests
                 Attack(25);
                 GameHost.Step(40);
                 Assert.Equal(11, target.life);
+
+                // A wall in the way stops the arrow.
+                Put(P.TileX() + 2, P.TileY(), Tile.WOODWALL);
+                Put(P.TileX() + 2, P.TileY() + 1, Tile.WOODWALL);
+                P.gear.ammoBag.AddItem(Item.GetItem(Resource.woodArrow, 1), 0);
+                Attack(25);
+                Assert.Null(P.gear.ammoBag.GetItem(0));
+                GameHost.Step(40);
+                Assert.Equal(11, target.life);
+                Assert.DoesNotContain(On.entities, e => e is Projectile);
             });
         }
 
