@@ -32,22 +32,13 @@ namespace SurvivalGame.Tests
             return c;
         }
 
-        static void Wield(Resource res)
-        {
-            P.hotbar.items.AddItem(Item.GetItem(res, -1), 0);
-            GameHost.Step(1);
-        }
-
         /// <summary>
-        /// Holds the left button with the cursor 100 pixels to the right of the player.
+        /// Holds the attack for the given frames, then lets go.
         /// </summary>
         static void Attack(int frames)
         {
             for (int i = 0; i < frames; i++)
-            {
-                Vector2 m = P.pos - Camera.p + new Vector2(100, 0);
-                GameHost.Step(1, (int)m.X, (int)m.Y, left: true);
-            }
+                HoldAttack();
             GameHost.Step(1);
         }
 
@@ -58,7 +49,7 @@ namespace SurvivalGame.Tests
             {
                 Creature near = Spawn(Creature.pig, new Vector2(45, 0));
                 Creature far = Spawn(Creature.pig, new Vector2(300, 0));
-                Wield(Resource.ironspear);
+                Give(Resource.ironspear, -1);
                 Attack(16);
                 Assert.Equal(15 - 4, near.life);
                 Assert.Equal(15, far.life);
@@ -73,7 +64,7 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 Creature chicken = Spawn(Creature.chicken, new Vector2(45, 0));
-                Wield(Resource.ironspear);
+                Give(Resource.ironspear, -1);
                 Attack(40);
                 Assert.False(chicken.IsAlive());
                 GameHost.Step(1);
@@ -87,12 +78,11 @@ namespace SurvivalGame.Tests
         {
             GameHost.Run(() =>
             {
-                Wield(Resource.ironspear);
+                Give(Resource.ironspear, -1);
                 HashSet<Entity> shots = new HashSet<Entity>();
                 for (int i = 0; i < 60; i++)
                 {
-                    Vector2 m = P.pos - Camera.p + new Vector2(100, 0);
-                    GameHost.Step(1, (int)m.X, (int)m.Y, left: true);
+                    HoldAttack();
                     shots.UnionWith(On.entities.OfType<Projectile>());
                 }
                 Assert.InRange(shots.Count, 3, 4);
@@ -107,7 +97,7 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 Creature target = Spawn(Creature.pig, new Vector2(250, 0));
-                Wield(Resource.bow);
+                Give(Resource.bow, -1);
                 P.gear.ammoBag.AddItem(Item.GetItem(Resource.woodArrow, 3), 0);
                 Attack(25);
                 Assert.Equal(2, P.gear.ammoBag.GetItem(0).GetValue());
@@ -137,7 +127,7 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 Creature target = Spawn(Creature.pig, new Vector2(200, 0));
-                Wield(Resource.blowpipe);
+                Give(Resource.blowpipe, -1);
                 P.gear.ammoBag.AddItem(Item.GetItem(Resource.poisonDart, 1), 0);
                 Attack(22);
                 GameHost.Step(40);

@@ -107,14 +107,10 @@ namespace SurvivalGame.Tests
                 GameHost.Step(60);
                 Assert.InRange(ThePlayer.stats.energy, 52.5f, 53.5f);
 
-                P.hotbar.items.AddItem(Item.GetItem(Resource.sapphireStaff, -1), 0);
-                GameHost.Step(1);
+                Give(Resource.sapphireStaff, -1);
                 float before = ThePlayer.stats.energy;
                 for (int i = 0; i < 19; i++)
-                {
-                    Vector2 m = P.pos - Camera.p + new Vector2(100, 0);
-                    GameHost.Step(1, (int)m.X, (int)m.Y, left: true);
-                }
+                    HoldAttack();
                 Assert.InRange(ThePlayer.stats.energy, before - 10, before - 8);
             });
         }
@@ -125,8 +121,7 @@ namespace SurvivalGame.Tests
             GameHost.Run(() =>
             {
                 ThePlayer.stats.hunger = 50;
-                P.hotbar.items.AddItem(Item.GetItem(Resource.rawchicken, 2), 0);
-                GameHost.Step(1);
+                Give(Resource.rawchicken, 2);
                 Hold(P.TileX(), P.TileY() + 1, right: true);
                 Hold(P.TileX(), P.TileY() + 1);
                 Assert.Equal(56, ThePlayer.stats.hunger);
@@ -135,8 +130,7 @@ namespace SurvivalGame.Tests
 
                 P.hotbar.items.RemoveAll();
                 P.life = 50;
-                P.hotbar.items.AddItem(Item.GetItem(Resource.potionheal, 1), 0);
-                GameHost.Step(1);
+                Give(Resource.potionheal, 1);
                 Hold(P.TileX(), P.TileY() + 1, right: true);
                 Hold(P.TileX(), P.TileY() + 1);
                 Assert.InRange(P.life, 74, 75);
@@ -153,8 +147,7 @@ namespace SurvivalGame.Tests
                 for (int x = wx; x < wx + 10; x++)
                     for (int y = wy - 5; y < wy + 5; y++)
                         Put(x, y, Tile.WATER);
-                P.hotbar.items.AddItem(Item.GetItem(Resource.simplerod, -1), 0);
-                GameHost.Step(1);
+                Give(Resource.simplerod, -1);
                 Hold(wx + 1, wy, right: true);
                 Hold(wx + 1, wy);
                 Assert.True(P.IsFishing());

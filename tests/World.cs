@@ -61,6 +61,24 @@ namespace SurvivalGame.Tests
         }
 
         /// <summary>
+        /// Puts count of res in hotbar slot 0 and runs a frame, so the player holds it.
+        /// </summary>
+        public static void Give(Items.Resource res, int count)
+        {
+            P.hotbar.items.AddItem(Items.Item.GetItem(res, count), 0);
+            GameHost.Step(1);
+        }
+
+        /// <summary>
+        /// One frame with the left button held and the cursor 100 pixels right of the player.
+        /// </summary>
+        public static void HoldAttack()
+        {
+            Vector2 m = P.pos - Camera.p + new Vector2(100, 0);
+            GameHost.Step(1, (int)m.X, (int)m.Y, left: true);
+        }
+
+        /// <summary>
         /// Sets tile (x, y) of the current level, as the game's own map code does.
         /// </summary>
         public static void Put(int x, int y, int tile)

@@ -27,12 +27,6 @@ namespace SurvivalGame.Tests
             Hold(x, y);
         }
 
-        static void Give(Resource res, int count)
-        {
-            P.hotbar.items.AddItem(Item.GetItem(res, count), 0);
-            GameHost.Step(1);
-        }
-
         static void HitUntilChanged(int x, int y, int type)
         {
             for (int i = 0; i < 900 && On.GetTile(x, y).type == type; i++)
