@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using SurvivalGame.Entities;
@@ -61,6 +62,40 @@ namespace SurvivalGame.Tests
                 On.tilemap.Update(61f);
                 On.tilemap.Update(0.1f);
                 Assert.Equal(before + 1, Creatures(c => c.info == Creature.chicken));
+            });
+        }
+
+        [Fact]
+        public void HostilesStopSpawningWhereMoreThanFourAggressiveCreaturesStand()
+        {
+            GameHost.Run(() =>
+            {
+                foreach (Creature c in On.entities.OfType<Creature>().Where(c => c.behaviour == Creature.AGGRESIVE)) c.Remove();
+                byte[,] biomes = (byte[,])On.tilemap.biomeGrid.Clone();
+                // Only a swamp patch 20 tiles east of the player can take a hostile (snakes, by day too).
+                int px = P.TileX(), py = P.TileY();
+                for (int x = px - 80; x < px + 80; x++)
+                    for (int y = py - 80; y < py + 80; y++)
+                        On.tilemap.biomeGrid[x, y] = 255;
+                for (int x = px + 20; x < px + 30; x++)
+                    for (int y = py - 5; y < py + 5; y++)
+                    {
+                        Put(x, y, Tile.GRASS);
+                        On.tilemap.biomeGrid[x, y] = Biome.swamp.id;
+                    }
+                GameHost.Step(1);
+                MethodInfo attempt = typeof(MobManager).GetMethod("AttemptHostileSpawn", BindingFlags.NonPublic | BindingFlags.Instance);
+                for (int i = 0; i < 10000; i++)
+                {
+                    int before = On.entities.Count;
+                    attempt.Invoke(On.mobMan, null);
+                    if (On.entities.Count > before) GameHost.Step(1);
+                }
+                // The empty patch takes snakes until more than four stand there, then refuses.
+                Assert.Equal(5, Creatures(c => c.info == Creature.snakeGreen));
+                On.tilemap.biomeGrid = biomes;
+                foreach (Creature c in On.entities.OfType<Creature>().Where(c => c.behaviour == Creature.AGGRESIVE)) c.Remove();
+                GameHost.Step(1);
             });
         }
 

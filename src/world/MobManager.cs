@@ -229,9 +229,10 @@ namespace SurvivalGame.world
         int MobsInArea(int x, int y, int size)
         {
             int mobCount = 0;
-            // The square is centred on (x,y) with side size; for densityGrid 3000 that is from
-            // x-1500 to x+1500.
-            List<Creature> creats = l.GetCreaturesInRect(x - size / 2, y - size / 2, size, size);
+            // The square is centred on the centre of tile (x,y) in pixels, with side size; for
+            // densityGrid 3000 that is 1500 pixels each way.
+            Vector2 center = l.GetTileCenter(x, y);
+            List<Creature> creats = l.GetCreaturesInRect((int)center.X - size / 2, (int)center.Y - size / 2, size, size);
             foreach (Creature c in creats)
             {
                 if (c.behaviour == Creature.AGGRESIVE) mobCount++;
