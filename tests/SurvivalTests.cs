@@ -83,13 +83,15 @@ namespace SurvivalGame.Tests
                         Put(x, y, Tile.GRASS);
                         On.tilemap.biomeGrid[x, y] = Biome.swamp.id;
                     }
-                GameHost.Step(1);
+                // A frame's quad tree still holds what that frame removed, so the next one drops them.
+                GameHost.Step(2);
                 MethodInfo attempt = typeof(MobManager).GetMethod("AttemptHostileSpawn", BindingFlags.NonPublic | BindingFlags.Instance);
                 for (int i = 0; i < 10000; i++)
                 {
                     int before = On.entities.Count;
                     attempt.Invoke(On.mobMan, null);
-                    if (On.entities.Count > before) GameHost.Step(1);
+                    // Frames until one adds nothing, so the tree holds every snake.
+                    while (On.entities.Count > before) { before = On.entities.Count; GameHost.Step(1); }
                 }
                 // The empty patch takes snakes until more than four stand there, then refuses.
                 Assert.Equal(5, Creatures(c => c.info == Creature.snakeGreen));
