@@ -76,7 +76,7 @@ namespace SurvivalGame
             {
                 SpriteFontX f = fonts[font];
                 // Every write is shifted by 12 pixels on each axis.
-                f.Draw(b, msg.ToCharArray(), p + new Vector2(12, 12), col, d);
+                f.Draw(b, msg.ToCharArray(), p + new Vector2(12, 12), col * alpha, d);
             }
         }
         public static void WriteCenter(SpriteBatch b, Vector2 p, string msg, int font, float d)

@@ -43,8 +43,7 @@ namespace SurvivalGame
 
         public ProjectileType GetProjectileType(string ammo) {
             foreach (Item i in ammoBag.items) {
-                // Casts without a type check, so any non-ammo item in the bag throws here.
-                if (i!=null && ((AmmoResource)i.res).subtype == ammo)
+                if (i!=null && i.res is AmmoResource && ((AmmoResource)i.res).subtype == ammo)
                     return ((AmmoResource)i.res).projectile;
             }
             // Falls back to melee when no matching ammo is held.

@@ -20,16 +20,16 @@ namespace SurvivalGame
 {
     public class IslandGame
     {
-        /// <summary>
-        /// Holds the five level ids in descent order, from the overworld down to the underworld.
-        /// </summary>
-        public static byte[] levelOrder = new byte[] { OVERWORLD, CAVE, CAVE2, CAVE3, UNDERWORLD };
         static Random r = new Random();
         public static byte OVERWORLD = 0;
         public static byte CAVE = 1;
         public static byte CAVE2 = 2;
         public static byte CAVE3 = 3;
         public static byte UNDERWORLD = 4;
+        /// <summary>
+        /// Holds the five level ids in descent order, from the overworld down to the underworld.
+        /// </summary>
+        public static byte[] levelOrder = new byte[] { OVERWORLD, CAVE, CAVE2, CAVE3, UNDERWORLD };
 
         /// <summary>
         /// In each LevelStruct, 255 as the up or down target means there is no level in that
@@ -291,7 +291,7 @@ namespace SurvivalGame
         public int TileX(float x) => (int)(x / (Tile.tS * Settings.scale));
         public int TileY(float y) => (int)(y / (Tile.tS * Settings.scale));
         public void SetTile(int x, int y, int tileID) => on.SetTile(x, y, tileID);
-        public bool HasActiveMenu() => active != null;
+        public bool HasActiveMenu() => activeMenu != null;
         public void CloseMenu()
         {
             if (activeMenu != null) activeMenu.Close();

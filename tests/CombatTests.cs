@@ -70,6 +70,8 @@ namespace SurvivalGame.Tests
                 GameHost.Step(1);
                 Assert.DoesNotContain(chicken, On.entities);
                 Assert.Contains(On.entities, e => e is ItemEntity && Field<Item>(e, "item").GetRes() == Resource.rawchicken);
+                // A miner skeleton rolls its own table, which holds coal.
+                Assert.Contains(Resource.coal, Enumerable.Range(0, 100).SelectMany(_ => Creature.skeleminer.GetDrops()));
             });
         }
 
@@ -198,6 +200,15 @@ namespace SurvivalGame.Tests
                 Assert.Equal(P.GetMaxLife(), P.life);
                 Assert.Equal(100, ThePlayer.stats.hunger);
                 Assert.Equal(P.spawnPoint, new Point(P.TileX(), P.l.TileX(P.pos.Y)));
+
+                // A spawn on a deeper level that has been walled in gives way to one on the overworld.
+                ThePlayer.ChangeLevel(IslandGame.CAVE);
+                P.SetNewSpawnPoint(P.TileX(), P.TileY(), IslandGame.CAVE);
+                Put(P.TileX(), P.TileY(), Tile.CAVEWALL);
+                P.Hurt(P.life);
+                GameHost.Step(125);
+                Assert.Equal(IslandGame.OVERWORLD, On.GetInfo().id);
+                Assert.Equal(Tile.SAND, On.GetTile(P.spawnPoint.X, P.spawnPoint.Y).type);
             });
         }
 

@@ -46,6 +46,7 @@ namespace SurvivalGame.Tests
                 P.items.AddItem(Item.GetItem(Resource.rocks, 2), 1);
                 P.items.AddItem(Item.GetItem(Resource.stick, 1), 2);
                 OpenBag();
+                Assert.True(Island.HasActiveMenu());
                 Click(Bag(0));
                 Assert.Equal(3, CursorHandler.held.GetValue());
                 Click(Bag(1));
@@ -136,6 +137,11 @@ namespace SurvivalGame.Tests
                 WikiMenu wiki = Assert.IsType<WikiMenu>(Island.activeMenu);
                 Assert.Equal("???", Field<string>(Field<ForsakenIsleAlpha.Items.Tooltip>(Field<ItemWikiBox[]>(wiki, "itemBoxes")[200], "testtip"), "title"));
                 Click(new Point(640 + 350, 300));
+                Assert.Equal(1, Field<int>(wiki, "page"));
+                // A press that starts off the button and is released over it turns no page.
+                GameHost.Step(1, 20, 700, left: true);
+                GameHost.Step(1, 640 + 350, 300, left: true);
+                GameHost.Step(1, 640 + 350, 300);
                 Assert.Equal(1, Field<int>(wiki, "page"));
                 GameHost.Step(1, keys: Keys.C);
                 Assert.Null(Island.activeMenu);

@@ -116,7 +116,13 @@ namespace SurvivalGame.Tests
                 Assert.Equal(Resource.stick, P.holding.GetRes());
                 GameHost.Step(1, keys: Keys.Q);
                 Assert.Null(P.hotbar.items.GetItem(2));
-                Assert.Contains(On.entities, e => e is ItemEntity);
+                ItemEntity thrown = On.entities.OfType<ItemEntity>().Last();
+                // Left out of reach past its life, the drop goes.
+                thrown.acc = Vector2.Zero;
+                thrown.pos = P.pos + new Vector2(600, 0);
+                thrown.Update(300f);
+                GameHost.Step(1);
+                Assert.DoesNotContain(thrown, On.entities);
                 GameHost.Step(1, scroll: -120);
                 Assert.Equal(3, P.hotbar.index);
             });

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using ForsakenIsleAlpha.Screens;
 using Microsoft.Xna.Framework;
+using SurvivalGame.Crafting.ItemWiki;
 using SurvivalGame.Items;
 using SurvivalGame.Screens;
 using SurvivalGame.TileEngine;
@@ -50,6 +52,9 @@ namespace SurvivalGame.Tests
                 ThePlayer.stats.hunger = 60;
                 P.hotbar.items.AddItem(Item.GetItem(Resource.stoneaxe, 40), 2);
                 P.items.AddItem(Item.GetItem(Resource.rocks, 9), 5);
+                P.items.AddItem(Item.GetItem(Resource.water, 1), 6);
+                P.items.AddItem(Item.GetItem(Resource.potionlight, 1), 7);
+                P.items.AddItem(Item.GetItem(Resource.ironRing, -1), 8);
                 P.gear.gear.AddItem(Item.GetItem(Resource.copperhelm, -1), 0);
                 P.gear.ammoBag.AddItem(Item.GetItem(Resource.woodArrow, 4), 1);
                 Island.cycle.SetTime(400);
@@ -73,12 +78,18 @@ namespace SurvivalGame.Tests
                 Assert.Equal(60, Field<Player>(loaded, "player").stats.hunger);
                 Assert.Equal(40, p.hotbar.items.GetItem(2).GetValue());
                 Assert.Equal(9, p.items.GetItem(5).GetValue());
+                Assert.Equal(new[] { Resource.water, Resource.potionlight, Resource.ironRing }, new[] { 6, 7, 8 }.Select(i => p.items.GetItem(i).GetRes()));
                 Assert.Equal(Resource.copperhelm, p.gear.gear.GetItem(0).GetRes());
                 Assert.Equal(4, p.gear.ammoBag.GetItem(1).GetValue());
                 Assert.Equal(Tile.WOODWALL, on.GetTile(x + 2, y).type);
                 Assert.Equal(7, ((ContainerTile)on.GetTile(x - 2, y)).inven.GetItem(3).GetValue());
                 Assert.Equal(400, loaded.cycle.time, 0);
                 Assert.Same(p, on.playerPointer);
+                // Stages saved for more recipes than there are now are dropped.
+                CraftWiki wiki = Field<Player>(loaded, "player").itemWiki;
+                byte[] stages = wiki.GetSaveData();
+                wiki.LoadRecipes(stages.Concat(new byte[] { 2 }).ToArray());
+                Assert.Equal(stages, wiki.GetSaveData());
                 GameHost.Step(2);
 
                 GameHost.Screens.SetScreen(new GameplayScreen(Island));

@@ -72,7 +72,7 @@ namespace SurvivalGame.Entities
             tribeBow = new CreatureInfo(28, 7, 90, 20, AGGRESIVE, 250, 1.5f, 0.25f, false, CreatureLoot.TRIBE, AI.ARCHER),
             tribeDart = new CreatureInfo(27, 7, 90, 20, AGGRESIVE, 200, 1f, 0.25f, false, CreatureLoot.TRIBE, AI.TRIBEDART),
 
-            skeleminer = new CreatureInfo(29, 20, 75, 35, AGGRESIVE, 50, 1f, 0.25f, true, CreatureLoot.SKELETON, AI.MELEE).SetDebuffChance(StatusEffect.bleed.id, 50, 15),
+            skeleminer = new CreatureInfo(29, 20, 75, 35, AGGRESIVE, 50, 1f, 0.25f, true, CreatureLoot.SKELETONMINER, AI.MELEE).SetDebuffChance(StatusEffect.bleed.id, 50, 15),
             
             snakeGreen = new CreatureInfo(30, 4, 75, 5, AGGRESIVE, 40, 1f, 0.25f, false, CreatureLoot.TOAD, AI.SNAKE).SetDebuffChance(StatusEffect.poison.id, 50, 15),
 

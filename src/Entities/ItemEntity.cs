@@ -38,6 +38,8 @@ namespace SurvivalGame.Entities
         public override void Update(float ms)
         {
             lifeTime += ms;
+            if (lifeTime >= maxLife)
+                Remove();
 
             // Damped 5% each frame, so the scatter slows and settles.
             acc *= 0.95f;

@@ -217,12 +217,13 @@ namespace SurvivalGame.Entities
 
         /// <summary>
         /// A spawn within 10 tiles of the top or left edge, or on an impassable tile, is replaced
-        /// by a fresh one on level 0.
+        /// by a fresh one on level 0, which is searched after moving there.
         /// </summary>
         private void CheckAndSetSpawn()
         {
             if (spawnPoint.X < 10 || spawnPoint.Y < 10 || !l.GetTile(spawnPoint.X, spawnPoint.Y).IsPassable())
             {
+                player.ChangeLevel(0);
                 spawnPoint = FindSpawn();
                 spawnLevel = 0;
             }

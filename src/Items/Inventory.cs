@@ -215,7 +215,7 @@ namespace SurvivalGame.Items
 			{
 				Item itemInfo = this.items[i];
 				if (itemInfo!=null)
-					itemInfo.Draw(b, p + new Vector2(i % xrow * xP, i / yrow * yp), d);
+					itemInfo.Draw(b, p + new Vector2(i % xrow * xP, i / xrow * yp), d);
 			}
 		}
 		

@@ -69,11 +69,7 @@ namespace SurvivalGame.Items
         public static Resource flour = new Resource("面粉", 16);
         public static Resource bread = new ConsumableResource("面包", 17).AddHunger(15);
         public static Resource water = new PlaceableResource("水", 18, Tile.WATER, Tile.HOLE);
-        /// <summary>
-        /// This shares sprite 18 with water on the line above. Because this line runs later,
-        /// resources[18] ends up holding gravel.
-        /// </summary>
-        public static Resource gravel = new PlaceableResource("沙石", 18, Tile.GRAVEL, Tile.HOLE, Tile.DIRT, Tile.GRASS);
+        public static Resource gravel = new PlaceableResource("沙石", 51, Tile.GRAVEL, Tile.HOLE, Tile.DIRT, Tile.GRASS);
         public static Resource berrybush = new PlaceableResource("浆果", 19, Tile.BERRYSAP, Tile.GRASS, Tile.DIRT);
 
         /// <summary>
@@ -130,7 +126,7 @@ namespace SurvivalGame.Items
         /// <summary>
         /// Wood floor can go only on natural ground, not on every FLOORS tile.
         /// </summary>
-        public static Resource woodfloor = new PlaceableResource("木门", 53, Tile.WOODFLOOR, Tile.GRASS, Tile.DIRT, Tile.SAND, Tile.GRAVEL);
+        public static Resource woodfloor = new PlaceableResource("木地板", 53, Tile.WOODFLOOR, Tile.GRASS, Tile.DIRT, Tile.SAND, Tile.GRAVEL);
         public static Resource dirtwall = new PlaceableResource("土墙", 54, Tile.DIRTWALL, FLOORS);
         public static Resource pizza = new ConsumableResource("披萨", 55).AddHunger(10);
         public static Resource brick = new Resource("砖块", 56);
@@ -275,10 +271,7 @@ namespace SurvivalGame.Items
         public static Resource potionenergy = new ConsumableResource("能量药", 159).AddEffect(StatusEffect.energyregen.id, 20);
         public static Resource potionspeed = new ConsumableResource("速度药", 169).AddEffect(StatusEffect.speed.id, 120);
 
-        /// <summary>
-        /// This takes resources[158] from potionlight because it is declared later.
-        /// </summary>
-        public static Resource oil = new Resource("油", 158);
+        public static Resource oil = new Resource("油", 166);
         public static Resource bark = new Resource("鞣皮场", 165);
 
         public static Resource cutsapphire = new Resource("切割的蓝宝石", 160);
@@ -515,10 +508,7 @@ namespace SurvivalGame.Items
 
         //accessory
         public static Resource ironRing = new ArmourResource("戒指", 370, 1, -1, 1);
-        /// <summary>
-        /// This shares sprite 370 with the plain ring above and replaces it in resources[370].
-        /// </summary>
-        public static Resource ironRingSapphire = new ArmourResource("蓝宝石戒指", 370, 1, -1, 2).AddNewStat(ItemStat.magic, 3);
+        public static Resource ironRingSapphire = new ArmourResource("蓝宝石戒指", 371, 1, -1, 2).AddNewStat(ItemStat.magic, 3);
         public static Resource ringofregen = new ArmourResource("生命再生戒", 375, 0, -1, 1).AddNewStat(ItemStat.hpRegen, 1);
         public static Resource ringofenergy = new ArmourResource("能量再生戒", 376, 0, -1, 1).AddNewStat(ItemStat.energyRegen, 3);
         public static Resource ringoflight = new ArmourResource("光腰带", 377, 0, -1, 1).AddNewStat(ItemStat.light, 6);

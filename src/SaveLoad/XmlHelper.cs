@@ -68,22 +68,18 @@ namespace SurvivalGame.SaveLoad
             }
             else
             {
+                using (container)
                 using (System.IO.Stream stream = container.OpenFile(_filePath, System.IO.FileMode.Open))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(SaveData));
                     saveData = (SaveData)serializer.Deserialize(stream);
                 }
 
-                container.Dispose();
-
                 return saveData;
             }
 
         }
 
-        /// <summary>
-        /// The container opened here is never disposed.
-        /// </summary>
         public static bool SaveGameExists()
         {
             IAsyncResult guide = StorageDevice.BeginShowSelector(null, null);
@@ -95,7 +91,8 @@ namespace SurvivalGame.SaveLoad
             result.AsyncWaitHandle.Close();
 
 
-            return container.FileExists(_filePath);
+            using (container)
+                return container.FileExists(_filePath);
         }
         #endregion
 

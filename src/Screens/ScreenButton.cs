@@ -42,7 +42,7 @@ namespace SurvivalGame.Screens
             if (MouseOver() && !Input.LMBdown())
                 state = MenuState.High;
 
-            if (MouseOver() && Input.LMBdown())
+            if (MouseOver() && Input.LMBclicked())
                 state = MenuState.Down;
 
             // When the button is held off the button, state is left as is, so Down can persist

@@ -125,13 +125,14 @@ namespace SurvivalGame.Crafting.ItemWiki {
         }
 
         /// <summary>
-        /// Stages are copied by index; null leaves everything at stage 0.
+        /// Stages are copied by index; null leaves everything at stage 0, and stages past the
+        /// current recipe slots are dropped.
         /// </summary>
         public void LoadRecipes(byte[] recipes)
         {
             if (recipes != null)
             {
-                for (int i = 0; i < recipes.Length; i++)
+                for (int i = 0; i < recipes.Length && i < recipesEntries.Length; i++)
                 {
                     recipesEntries[i].stage = recipes[i];
                 }

@@ -106,7 +106,7 @@ namespace SurvivalGame.Entities.AIs
             if (r.Next(100) == 0)
             {
                 //new accereration -> restrain it to up and down and side ways movements
-                entity.acc = new Vector2(r.Next(3) - 1, r.Next(2)) * entity.GetSpeed() * 0.6f;
+                entity.acc = new Vector2(r.Next(3) - 1, r.Next(3) - 1) * entity.GetSpeed() * 0.6f;
             }
 
             //if the entity is out of wander range, walk back towards spawn.

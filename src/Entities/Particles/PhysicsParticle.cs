@@ -12,9 +12,7 @@ namespace SurvivalGame.Entities.Particles
         {
             //assign velocity through angle
             int angle = Particle.r.Next(angleStart, angleEnd);
-            // Integer division gives a speed of only 0, 1 or 2, so about a third of particles
-            // spawn motionless.
-            this.vel = Entity.AngleToVector(MathHelper.ToRadians(angle)) * (Particle.r.Next(30) / 10);
+            this.vel = Entity.AngleToVector(MathHelper.ToRadians(angle)) * (Particle.r.Next(30) / 10f);
         }
         public override void Update(float ms)
         {
