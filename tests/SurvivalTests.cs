@@ -62,6 +62,15 @@ namespace SurvivalGame.Tests
                 On.tilemap.Update(61f);
                 On.tilemap.Update(0.1f);
                 Assert.Equal(before + 1, Creatures(c => c.info == Creature.chicken));
+
+                // Five creatures around it stop the spawner, however few the level holds.
+                for (int i = 0; i < 4; i++)
+                    On.Add(new Creature(P.pos + new Vector2(0, 60 * i), Creature.chicken));
+                GameHost.Step(1);
+                before = Creatures(c => c.info == Creature.chicken);
+                On.tilemap.Update(61f);
+                On.tilemap.Update(0.1f);
+                Assert.Equal(before, Creatures(c => c.info == Creature.chicken));
             });
         }
 

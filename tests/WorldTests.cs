@@ -125,10 +125,32 @@ namespace SurvivalGame.Tests
                 Assert.True(On.GetTileLight(tx, ty) < 0.5f);
                 Assert.Equal(1f, On.GetTileLight(tx - 10, ty));
 
+                // Set twice, the fire still burns down once per update.
                 Put(tx, ty + 2, Tile.CAMPFIRE);
-                On.tilemap.Update(121f);
+                On.SetTile(tx, ty + 2, Tile.CAMPFIRE);
+                On.tilemap.Update(61f);
+                Assert.Equal(Tile.CAMPFIRE, On.GetTile(tx, ty + 2).type);
+                On.tilemap.Update(60f);
                 Assert.NotEqual(Tile.CAMPFIRE, On.GetTile(tx, ty + 2).type);
                 ThePlayer.ChangeLevel(IslandGame.OVERWORLD);
+            });
+        }
+
+        [Fact]
+        public void AMapWiderThanTallIsGeneratedFloodedSavedAndLoadedWhole()
+        {
+            GameHost.Run(() =>
+            {
+                for (int i = 0; i < 5; i++)
+                    world.NoiseMap.GetIslandTiles(256, 32);
+                TileMap map = new TileMap(12, 5, On), copy = new TileMap(12, 5, On);
+                map.biomeGrid = new byte[12, 5];
+                map.biomeGrid[11, 4] = 7;
+                map.SetTile(11, 4, Tile.SAND);
+                Assert.Equal(1, map.FloodCount(11, 4, Tile.SAND, 10));
+                copy.Load(map.Save());
+                Assert.Equal(Tile.SAND, copy.GetTile(11, 4).type);
+                Assert.Equal(7, copy.GetBiome(11, 4));
             });
         }
 

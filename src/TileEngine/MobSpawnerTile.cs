@@ -49,9 +49,9 @@ namespace SurvivalGame.TileEngine
 
             for (int i = 0; i < attempts; i++)
             {
-                // Spawning is cancelled only when both limits are hit: at least 5 creatures in the
-                // 16x16 area around the spawner and more than 250 entities in the level.
-                if (tm.level.CreatureCountInRect(x - nearbyEntityCheck, y - nearbyEntityCheck, nearbyEntityCheck * 2, nearbyEntityCheck * 2) >= maxNearbyEntites && tm.level.entities.Count() > 250)
+                // Spawning is cancelled when either limit is hit: at least 5 creatures in the
+                // 16x16 area around the spawner or more than 250 entities in the level.
+                if (tm.level.CreatureCountInRect(x - nearbyEntityCheck, y - nearbyEntityCheck, nearbyEntityCheck * 2, nearbyEntityCheck * 2) >= maxNearbyEntites || tm.level.entities.Count() > 250)
                 {
                     spawnTimer = 0;
                     return;

@@ -52,8 +52,7 @@ namespace SurvivalGame.TileEngine
         public void Update(float ms)
         {
             // The index steps back after RemoveAt so the entry shifted into slot i is not skipped.
-            // Setting the same updating tile twice adds two entries, so that cell ticks twice per
-            // frame.
+            // A cell is listed once however often an updating tile is set there.
             for (int i = 0; i < toTick.Count; i++)
             {
                 TileUpdate u = toTick[i];
@@ -115,7 +114,7 @@ namespace SurvivalGame.TileEngine
 		{
 			int[,] flood = new int[w, h];
 			for (int i = 0; i < w * h; i++)
-				flood[i % w, i / h] = 0;
+				flood[i % w, i / w] = 0;
 			int count = 0;
 			DoFlood(x, y, tile, ref flood, ref count, max);
 			return count;
@@ -149,7 +148,7 @@ namespace SurvivalGame.TileEngine
 			if (x >= 0 && x <= w - 1 && y >= 0 && y <= h - 1 && t != null)
 			{
                 tilelayers[t.layer].SetTile(x, y, tileID);
-                if (t.updates)
+                if (t.updates && !toTick.Contains(new TileUpdate(x, y)))
                     toTick.Add(new TileUpdate(x, y));
 			}
 		}
@@ -163,7 +162,7 @@ namespace SurvivalGame.TileEngine
 			if (x >= 0 && x <= w - 1 && y >= 0 && y <= h - 1 && t != null)
 			{
 				tilelayers[layer].SetTile(x, y, tileID);
-				if (t.updates)
+				if (t.updates && !toTick.Contains(new TileUpdate(x, y)))
 					toTick.Add(new TileUpdate(x, y));
 			}
 		}
@@ -225,7 +224,7 @@ namespace SurvivalGame.TileEngine
 			}
 		}		
 		/// <summary>
-		/// Tiles, biomes and data bytes are flattened with x = i % w and y = i / h, the same order
+		/// Tiles, biomes and data bytes are flattened with x = i % w and y = i / w, the same order
 		/// Load reads them back.
 		/// </summary>
 		public SaveLoad.MapSaveData Save()
@@ -293,9 +292,8 @@ namespace SurvivalGame.TileEngine
 			for (int i = 0; i < w * h; i++)
 			{
 				int x = i % w;
-				// Indexing matches x,y only when w equals h. GetBiomeData, MultiToSingleArray,
-				// SetBiomeData and SetTiles use the same formula.
-				int y = i / h;
+				// GetBiomeData, MultiToSingleArray, SetBiomeData and SetTiles use the same formula.
+				int y = i / w;
 				s[i] = tilelayers[l].GetTile(x, y).type;
 			}
 			return s;
@@ -306,7 +304,7 @@ namespace SurvivalGame.TileEngine
 			for (int i = 0; i < w * h; i++)
 			{
 				int x = i % w;
-				int y = i / h;
+				int y = i / w;
 				s[i] = biomeGrid[x, y];
 			}
 			return s;
@@ -317,7 +315,7 @@ namespace SurvivalGame.TileEngine
 			for (int i = 0; i < w * h; i++)
 			{
 				int x = i % w;
-				int y = i / h;
+				int y = i / w;
 				s[i] = multi[x, y];
 			}
 			return s;
@@ -328,7 +326,7 @@ namespace SurvivalGame.TileEngine
 			for (int i = 0; i < biomeData.Length; i++)
 			{
 				int x = i % w;
-				int y = i / h;
+				int y = i / w;
 				biomeGrid[x, y] = biomeData[i];
 			}
 		}
@@ -347,7 +345,7 @@ namespace SurvivalGame.TileEngine
 			for (int i = 0; i < toSet.Length; i++)
 			{
 				int x = i % w;
-				int y = i / h;
+				int y = i / w;
 				SetTile(x, y, toSet[i], layer);
 			}
 		}

@@ -31,13 +31,14 @@ namespace SurvivalGame.world
 			// Patch centres fall in a 65-wide square centred on the map. For example, w = 200
 			// gives 67 to 131.
 			int spawnStart = (w - spawnSize) / 2;
-			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStart,
+			int spawnStartY = (h - spawnSize) / 2;
+			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStartY,
 					15 + r.Next(5), Biome.swamp.id);
-			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStart,
+			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStartY,
 				15 + r.Next(5), Biome.swamp.id);
-			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStart,
+			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStartY,
 				8, Biome.ruins.id);
-			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStart,
+			SetPatch(r.Next(spawnSize) + spawnStart, r.Next(spawnSize) + spawnStartY,
 				8, Biome.ruins.id);
 			#endregion
 

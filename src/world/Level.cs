@@ -147,8 +147,8 @@ namespace SurvivalGame.world
                     entities.RemoveAt(i--);
                 }
                 else {
-                    // Each live entity goes into the tree again here, after the bulk insert above,
-                    // so it can appear twice in a frame's tree.
+                    // Each live entity is inserted again here, after the bulk insert above. The
+                    // tree keeps an entity once, so this adds only those added during the frame.
                     quadTree.Insert(e);
                     e.Update(ms);
                     List<Entity> colliders = quadTree.Retrieve(e.Bounds());

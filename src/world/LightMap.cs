@@ -93,7 +93,7 @@ namespace SurvivalGame.world
                     for (int i = 0; i < light*2; i++)
                     {
                         float _float = toSet[j, i] /5f;
-                        AddLight(_float, j+x*2+1, i+y*2+1);
+                        AddLight(_float, j+x*2, i+y*2);
                     }
                 }
             }

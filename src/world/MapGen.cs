@@ -550,7 +550,7 @@ namespace SurvivalGame.world
             }
             for (int i = 0; i < w; i += s)
             {
-                for (int j = 0; j < w; j += s)
+                for (int j = 0; j < h; j += s)
                 {
                     // About 40% of the 7-cell grid slots get a 7 by 7 floor room, shifted 0 to 2
                     // cells.
@@ -604,7 +604,7 @@ namespace SurvivalGame.world
             int size = bSize*8;
             for (int i = 0; i < w; i += size)
             {
-                for (int j = 0; j < w; j += size) 
+                for (int j = 0; j < h; j += size) 
                 {
                     int x = r.Next(size/bSize)*bSize;
                     int y = r.Next(size / bSize) * bSize;

@@ -71,7 +71,7 @@ namespace SurvivalGame.world
                 int y = r.Next(l.h);
 
                 // If it isn't inside a collideable - spawn a monster
-                if (l.GetTile(x, y).IsPassable())
+                if (l.GetTile(x, y).IsPassable() && HostileInTable(GetBiome(x, y)))
                 {
                     // One crowded spot ends the whole pass, not just this single attempt.
                     if (MobsInArea(x, y, densityGrid) > maxMobDensity)

@@ -155,8 +155,9 @@ namespace SurvivalGame.world
                     {
                         for (int b = 0; b < 5; b++)
                         {
-                            // The 5x5 patch reaches from x to x+4 and is not bounds-checked.
-                            vals[x + a, y + b] = Tile.TESTPLANT;
+                            // The 5x5 patch reaches from x to x+4, cut off at the right and bottom edges.
+                            if (x + a < w && y + b < h)
+                                vals[x + a, y + b] = Tile.TESTPLANT;
                         }
                     }
                 }
@@ -221,7 +222,7 @@ namespace SurvivalGame.world
                             if ((x + a + x2 < w - 5) && (y + b + y2 < h - 5))
                             {
                                 if ((vals[x + a + x2, y2 + y + b] != Tile.WATER && vals[x2 + x + a, y2 + y + b] != Tile.MOUNTAIN
-                                   && vals[x2 + x + a, y2 + y + b] != Tile.SAND && vals[x, y] != Tile.OCEAN))
+                                   && vals[x2 + x + a, y2 + y + b] != Tile.SAND && vals[x2 + x + a, y2 + y + b] != Tile.OCEAN))
                                     vals[x2 + x + a, y2 + y + b] = Tile.DIRT;
                             }
                         }
@@ -245,7 +246,7 @@ namespace SurvivalGame.world
                             if ((x + a + x2 < w - 5) && (y + b + y2 < h - 5))
                             {
                                 if ((vals[x + a + x2, y2 + y + b] != Tile.WATER && vals[x2 + x + a, y2 + y + b] != Tile.MOUNTAIN
-                                   && vals[x2 + x + a, y2 + y + b] != Tile.SAND && vals[x, y] != Tile.OCEAN))
+                                   && vals[x2 + x + a, y2 + y + b] != Tile.SAND && vals[x2 + x + a, y2 + y + b] != Tile.OCEAN))
                                     vals[x2 + x + a, y2 + y + b] = Tile.TESTPLANT;
                             }
                         }
@@ -264,11 +265,11 @@ namespace SurvivalGame.world
                 {
                     for (int j = 0; j < 10; j++)
                     {
-                        // Offsets run from -4 to 4 without bounds checks, so the chosen cell has
-                        // to be 4 or more cells from every edge.
+                        // Offsets run from -4 to 4; trees past the map's edge are skipped.
                         int x2 = r.Next(5) - r.Next(5);
                         int y2 = r.Next(5) - r.Next(5);
-                        vals[x + x2, y + y2] = Tile.TREE;
+                        if (x + x2 >= 0 && x + x2 < w && y + y2 >= 0 && y + y2 < h)
+                            vals[x + x2, y + y2] = Tile.TREE;
                     }
                 }
             }
@@ -289,7 +290,8 @@ namespace SurvivalGame.world
                         {
                             for (int b = 0; b < 2; b++)
                             {
-                                vals[x + x2 + a, y + y2 + b] = Tile.MOUNTAIN;
+                                if (x + x2 + a >= 0 && x + x2 + a < w && y + y2 + b >= 0 && y + y2 + b < h)
+                                    vals[x + x2 + a, y + y2 + b] = Tile.MOUNTAIN;
                             }
                         }
                     }
