@@ -267,11 +267,11 @@ namespace SurvivalGame.Items
 
         public static Resource potionheal = new HealResource("治疗药", 157, 25);
 
-        public static Resource potionlight = new ConsumableResource("照明药", 158).AddEffect(StatusEffect.light.id, 60);
+        public static Resource potionlight = new ConsumableResource("照明药", 168).AddEffect(StatusEffect.light.id, 60);
         public static Resource potionenergy = new ConsumableResource("能量药", 159).AddEffect(StatusEffect.energyregen.id, 20);
         public static Resource potionspeed = new ConsumableResource("速度药", 169).AddEffect(StatusEffect.speed.id, 120);
 
-        public static Resource oil = new Resource("油", 166);
+        public static Resource oil = new Resource("油", 158);
         public static Resource bark = new Resource("鞣皮场", 165);
 
         public static Resource cutsapphire = new Resource("切割的蓝宝石", 160);
