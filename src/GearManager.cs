@@ -70,13 +70,14 @@ namespace SurvivalGame
 
 
         /// <summary>
-        /// Counts only the armour slot and the first accessory, not the second.
+        /// Counts the armour slot and both accessories.
         /// </summary>
         public int TotalDefence()
         {
             int total = 0;
                 total += GetDefOnSlot(0);
                 total += GetDefOnAcc(0);
+                total += GetDefOnAcc(1);
             return total;
         }
 

@@ -116,6 +116,8 @@ namespace SurvivalGame.Tests
                 Click(Bag(0));
                 Click(Armour);
                 Assert.Equal(before + 3, P.GetDefence());
+                P.gear.accs.AddItem(Item.GetItem(Resource.ironRing, -1), 1);
+                Assert.Equal(before + 4, P.GetDefence());
                 Assert.Equal(1, P.GetStatTotal(ForsakenIsleAlpha.Items.ItemStat.melee));
                 Assert.NotEqual(-1, P.gear.GetHatSprite());
                 Click(Bag(1));
@@ -123,6 +125,7 @@ namespace SurvivalGame.Tests
                 Assert.True(P.gear.ContainsAmmo("arrow"));
                 Island.CloseMenu();
                 P.gear.gear.RemoveAll();
+                P.gear.accs.RemoveAll();
                 P.gear.ammoBag.RemoveAll();
             });
         }
