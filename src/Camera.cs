@@ -12,22 +12,22 @@ namespace SurvivalGame
         private static float shakeTime=0;
         private static int shakeStrength = 5;
 
-        public static void Update(float ms) {
-            // Eases toward targetP by a fraction of the remaining gap each update; with ms 0.016
+        public static void Update(float seconds) {
+            // Eases toward targetP by a fraction of the remaining gap each update; with seconds 0.016
             // and speed 3.5 about 5.6% of the distance is covered.
-            MoveBy((targetP - p) * ms * tweenSpeed);
+            MoveBy((targetP - p) * seconds * tweenSpeed);
             // Shake runs while shakeTime is non-negative, so it starts at zero and the first
             // update still applies one jitter.
             if (shakeTime >= 0)
             {
-                DoShake(ms);
-                shakeTime -= ms;
+                DoShake(seconds);
+                shakeTime -= seconds;
             }
             // Clamping runs last so neither tweening nor shake can push the view outside the map.
             ClampCamera();
         }
 
-        private static void DoShake(float ms)
+        private static void DoShake(float seconds)
         {
             // With strength 5, r.Next gives 0..4 and subtracting 2 gives an offset of -2..2 on
             // each axis.

@@ -17,7 +17,7 @@ namespace SurvivalGame
         public Inventory ammoBag = new Inventory(5);
 
 
-        public void Update(float ms) {
+        public void Update(float seconds) {
         }
 
         public int GetAmmoDamage(string ammo) {

@@ -74,7 +74,7 @@ namespace SurvivalGame
             public static key f1 = new key(Keys.F1);
 
         #endregion
-            public static void Update(float ms)
+            public static void Update(float seconds)
             {
                 // Previous states must be saved before new ones are read, or clicks would never
                 // register.

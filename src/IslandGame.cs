@@ -216,28 +216,28 @@ namespace SurvivalGame
         /// <summary>
         /// Screen effects are dropped once they flag remove.
         /// </summary>
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             DebugMode.i.Clear();
             DebugMode.i.AddLine(Settings._VERSION);
-            if (activeMenu != null) activeMenu.Update(ms);
-            cycle.Update(ms);
-            on.Update(ms);
-            player.Update(ms);
-            settingsButton.Update(ms);
-            inventoryButton.Update(ms);
-            wikiButton.Update(ms);
+            if (activeMenu != null) activeMenu.Update(seconds);
+            cycle.Update(seconds);
+            on.Update(seconds);
+            player.Update(seconds);
+            settingsButton.Update(seconds);
+            inventoryButton.Update(seconds);
+            wikiButton.Update(seconds);
             if (active != null)
             {
-                active.Update(ms);
+                active.Update(seconds);
                 if (active.remove) active = null;
             }
-            Camera.Update(ms);
-            // The timer adds up the ms values given to Update. It is reset to 0 after each save,
+            Camera.Update(seconds);
+            // The timer adds up the seconds given to Update. It is reset to 0 after each save,
             // so any time past the limit is lost.
             if (Settings._AUTOSAVE)
             {
-                autoSaveTimer += ms;
+                autoSaveTimer += seconds;
                 if (autoSaveTimer >= Settings._AUTOSAVETIME)
                 {
                     Save();

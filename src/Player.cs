@@ -37,11 +37,11 @@ namespace SurvivalGame
             // The discovery notifier starts closed, so nothing shows until a recipe is found.
             recipeNotifier.Close();
         }
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             HandleInput();
-            recipeNotifier.Update(ms);
-            stats.Update(ms);
+            recipeNotifier.Update(seconds);
+            stats.Update(seconds);
         }
         public void Draw(SpriteBatch b)
         {

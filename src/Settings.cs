@@ -23,7 +23,7 @@ namespace SurvivalGame
         /// </summary>
         public static float scale = 3f;
         /// <summary>
-        /// Compared against the summed ms values passed to IslandGame.Update.
+        /// Compared against the summed seconds passed to IslandGame.Update.
         /// </summary>
         public static float _AUTOSAVETIME = 600;
         public static float _MOBLEVELSTRENGTH = 0.4f;

@@ -41,10 +41,10 @@ namespace SurvivalGame
             thirst = hunger = heat = max;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            thirstTimer += ms;
-            hungerTimer += ms;
+            thirstTimer += seconds;
+            hungerTimer += seconds;
 
             if (thirstTimer >= thirstDecay)
             {
@@ -59,7 +59,7 @@ namespace SurvivalGame
 
             if (p.playerEntity.life < p.playerEntity.GetMaxLife())
             {
-                healthRegenTimer += ms;
+                healthRegenTimer += seconds;
                 if (healthRegenTimer >= healthRegenRate)
                 {
                     p.playerEntity.Heal(GetHealthPerSec());
@@ -69,20 +69,20 @@ namespace SurvivalGame
 
             if (energy < max)
             {
-                float add = GetEnergyPerSec() * ms; //should be 3 energy per second
+                float add = GetEnergyPerSec() * seconds; //should be 3 energy per second
                 AddEnergy(add);
             }
 
-            CheckHeat(ms);
-            CheckNeeds(ms);
+            CheckHeat(seconds);
+            CheckNeeds(seconds);
         }
 
-        private void CheckHeat(float ms)
+        private void CheckHeat(float seconds)
         {
             float tileLight = 1-p.playerEntity.GetTileLight();
             if (tileLight <= 0f)
             {
-                heatTimer += ms;
+                heatTimer += seconds;
                 if (heatTimer >= heatDecay)
                 {
                     heatTimer = 0f;
@@ -91,7 +91,7 @@ namespace SurvivalGame
             }
             else
             {
-                heatTimer += ms;
+                heatTimer += seconds;
                 if (heatTimer >= heatDecay / 2)
                 {
                     heatTimer = 0f;
@@ -164,11 +164,11 @@ namespace SurvivalGame
             if (heat <= 0) heat = 0;
         }
 
-        void CheckNeeds(float ms)
+        void CheckNeeds(float seconds)
         {
             if (thirst <= 0 || hunger <= 0)
             {
-                hurtTimer += ms;
+                hurtTimer += seconds;
                 if (hurtTimer >= needHurtTime)
                 {
                     hurtTimer = 0f;

@@ -23,7 +23,7 @@ namespace SurvivalGame
 
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             Vector2 mouse= p.PosToCam(p.pos) - Input.MousePos();
 

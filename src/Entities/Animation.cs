@@ -35,9 +35,9 @@ namespace SurvivalGame.Entities
         {
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            time += ms;
+            time += seconds;
         }
 
         private int GetFrame()

@@ -21,8 +21,7 @@ namespace SurvivalGame.Entities
 
         #region CreatureData
         /// <summary>
-        /// Distances are in world units; the timers are compared against the per-frame ms sum, so
-        /// they share its unit.
+        /// Distances are in world units; the timers are compared against the summed frame seconds.
         /// </summary>
         private static float AGGRORANGE = 350, FLEETIME = 5, CHASETIME = 6, DISTANCETODESPAWN = 3500, DISTANCETODOROAM = 1500;
 
@@ -156,19 +155,19 @@ namespace SurvivalGame.Entities
             base.Init();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // The AI sets acc before the base update turns it into movement; knockback is added to
             // vel in the same frame.
-            ai.Update(ms);
+            ai.Update(seconds);
 
             vel += knockback;
-            base.Update(ms);
+            base.Update(seconds);
 
-            CheckIfDespawn(ms);
+            CheckIfDespawn(seconds);
 
             if (stunTimer > 0)
-                stunTimer -= ms;
+                stunTimer -= seconds;
 
             if(info.light > 0)
                 l.lightmap.SetLightRadius(pos, info.light);
@@ -184,7 +183,7 @@ namespace SurvivalGame.Entities
         /// despawnAtDay are removed once the global light passes 0.9. Both checks run, so Remove
         /// may be called twice in one frame.
         /// </summary>
-        private void CheckIfDespawn(float ms)
+        private void CheckIfDespawn(float seconds)
         {
             if((DistanceToPlayer() > DISTANCETODESPAWN) && behaviour == AGGRESIVE)
             {
@@ -225,7 +224,7 @@ namespace SurvivalGame.Entities
             base.OnHit(damage, e);
         }
 
-        private void HandleState(float ms)
+        private void HandleState(float seconds)
         {
             switch (aiState)
             {
@@ -233,13 +232,13 @@ namespace SurvivalGame.Entities
                     Roam();
                     break;
                 case (state.flee):
-                    Flee(ms);
+                    Flee(seconds);
                     break;
                 case (state.attack):
-                    AttackTarget(ms);
+                    AttackTarget(seconds);
                     break;
                 case (state.chase):
-                    ChaseTarget(ms);
+                    ChaseTarget(seconds);
                     break;
             }
         }
@@ -269,7 +268,7 @@ namespace SurvivalGame.Entities
             }
         }
 
-        private void Flee(float ms)
+        private void Flee(float seconds)
         {
             // Requires active to be set. If the creature stands exactly on its target, Normalize
             // of a zero vector gives NaN.
@@ -277,10 +276,9 @@ namespace SurvivalGame.Entities
             avoid.Normalize();
             acc = avoid * GetSpeed() * 2f;
 
-            fleeTimer += ms;
+            fleeTimer += seconds;
 
-            // fleeTimer adds ms each frame and FLEETIME is 5, so flight lasts as many ms-units as
-            // add up to 5.
+            // fleeTimer adds the frame's seconds and FLEETIME is 5, so flight lasts 5 seconds.
             if (fleeTimer >= FLEETIME)
             {
                 aiState = state.roam;
@@ -288,7 +286,7 @@ namespace SurvivalGame.Entities
             }
         }
 
-        private void ChaseTarget(float ms)
+        private void ChaseTarget(float seconds)
         {
             if (active == null || !active.IsAlive())
             {
@@ -309,7 +307,7 @@ namespace SurvivalGame.Entities
             // target, so time from earlier chases counts toward the CHASETIME limit.
             if (Vector2.Distance(active.pos, pos) > attackRange)
             {
-                chaseTimer += ms;
+                chaseTimer += seconds;
 
                 if (chaseTimer > CHASETIME)
                 {
@@ -320,7 +318,7 @@ namespace SurvivalGame.Entities
             }
         }
 
-        private void AttackTarget(float ms)
+        private void AttackTarget(float seconds)
         {
             acc = Vector2.Zero;
 
@@ -333,7 +331,7 @@ namespace SurvivalGame.Entities
 
             if (Vector2.Distance(active.pos, pos) < attackRange)
             {
-                TryAttack(ms);
+                TryAttack(seconds);
             }
             else
             {

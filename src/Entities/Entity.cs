@@ -34,7 +34,7 @@ namespace SurvivalGame.Entities
         public static System.Random r = new System.Random();
 
         /// <summary>
-        /// speed is an acceleration per tick, and Update scales the resulting movement by ms.
+        /// speed is an acceleration per tick, and Update scales the resulting movement by seconds.
         /// </summary>
         public float speed = 0; //overriden by each entity
         public Vector2 pos;
@@ -79,18 +79,18 @@ namespace SurvivalGame.Entities
         //sets the current animation corresponding to the entity
         public void SetAnim(Animation anim) { currentAnim = anim; }
 
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             //UPDATES THE ANIMATION FRAME
             if (currentAnim != null)
             {
-                currentAnim.Update(ms);
+                currentAnim.Update(seconds);
                 tex = currentAnim.GetTex();
             }
 
             //UPDATES THE MOVEMENT
             this.vel += acc;
-            this.AttemptMove(vel * ms);//affect string physics by time
+            this.AttemptMove(vel * seconds);//affect string physics by time
             this.vel = Vector2.Zero;//reset the velocity
             //simple depth
             depth = (PosToCam(pos).Y / Settings.ScreenHeight) / 2 + 0.15f;

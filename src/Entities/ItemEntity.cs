@@ -35,15 +35,15 @@ namespace SurvivalGame.Entities
             base.Init();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            lifeTime += ms;
+            lifeTime += seconds;
             if (lifeTime >= maxLife)
                 Remove();
 
             // Damped 5% each frame, so the scatter slows and settles.
             acc *= 0.95f;
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)
@@ -72,7 +72,7 @@ namespace SurvivalGame.Entities
             
         }
 
-        private void Hover(float ms)
+        private void Hover(float seconds)
         {
             // z bounces between 0 and maxbounce by reversing direction once it leaves that range.
             if (z < 0 || z > maxbounce)

@@ -33,18 +33,18 @@ namespace SurvivalGame.Entities
             statusEffects = new StatusEffectList(this);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            statusEffects.Update(ms);
-            HandleAnimation(ms);
+            statusEffects.Update(seconds);
+            HandleAnimation(seconds);
 
             if (cooldownTimer > 0)
-                cooldownTimer -= ms;
+                cooldownTimer -= seconds;
 
             // Knockback fades back to nothing over a few frames.
-            knockback *= Math.Max(0, 1 - ms * 8);
+            knockback *= Math.Max(0, 1 - seconds * 8);
 
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public virtual bool IsMoving()
@@ -52,7 +52,7 @@ namespace SurvivalGame.Entities
             return vel != Vector2.Zero;
         }
 
-        public virtual void HandleAnimation(float ms)
+        public virtual void HandleAnimation(float seconds)
         {
             SetAnim(IsMoving() ? run : idle);
         }
@@ -103,9 +103,9 @@ namespace SurvivalGame.Entities
             AddParticleAtPos(Particle.hit);
         }
 
-        public void TryAttack(float ms)
+        public void TryAttack(float seconds)
         {
-            atkTimer += ms;
+            atkTimer += seconds;
             if (atkTimer >= GetAtkSpeed() && AttackOffCooldown())
             {
                 DoAttack();

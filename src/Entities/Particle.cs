@@ -65,7 +65,7 @@ namespace SurvivalGame.Entities
             maxLife = life;
         }
 
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             //kills the particle after its set lifetime 
             if ((--life) < 0)
@@ -73,12 +73,12 @@ namespace SurvivalGame.Entities
                 // The particle still moves and animates during the tick it is removed.
                 Remove();
             }
-            // Velocity is added per tick without scaling by ms.
+            // Velocity is added per tick without scaling by seconds.
             pos += vel;//move the particle position.
 
             if (anim != null)
             {
-                anim.Update(ms);
+                anim.Update(seconds);
                 sprite = anim.GetIndex();
 
             }

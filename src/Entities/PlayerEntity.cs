@@ -100,23 +100,23 @@ namespace SurvivalGame.Entities
         /// Order matters: the held item is read before input so attacks and drops in this frame use
         /// the current slot.
         /// </summary>
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             holding = hotbar.GetSelectedItem();
-            HandleInput(ms);
+            HandleInput(seconds);
             AttemptMove(knockback);
-            hotbar.Update(ms);
-            gear.Update(ms);
-            pickupNotifier.Update(ms);
-            fishHand.Update(ms);
-            weaponMan.Update(ms);
-            actionMan.Update(ms);
+            hotbar.Update(seconds);
+            gear.Update(seconds);
+            pickupNotifier.Update(seconds);
+            fishHand.Update(seconds);
+            weaponMan.Update(seconds);
+            actionMan.Update(seconds);
 
             // Step sound plays every stepSoundTime seconds while moving; the timer resets to 0
             // rather than subtracting, so leftover time is dropped.
             if (vel != Vector2.Zero)
             {
-                stepTimer += ms;
+                stepTimer += seconds;
                 if (stepTimer >= stepSoundTime)
                 {
                     stepTimer = 0;
@@ -124,13 +124,13 @@ namespace SurvivalGame.Entities
                 }
             }
 
-            base.Update(ms);
+            base.Update(seconds);
 
-            // Die sets active false; after respawnTime (2) seconds of accumulated ms the player
+            // Die sets active false; after respawnTime (2) accumulated seconds the player
             // respawns.
             if (!active)
             {
-                respawnTimer += ms;
+                respawnTimer += seconds;
                 if (respawnTimer >= respawnTime)
                     Spawn();
             }
@@ -141,14 +141,14 @@ namespace SurvivalGame.Entities
             GetTileOn().TouchedByPlayer(this);
         }
 
-        public override void HandleAnimation(float ms)
+        public override void HandleAnimation(float seconds)
         {
             if (IsFishing())
             {
                 SetAnim(fishing);
                 return;
             }
-            base.HandleAnimation(ms);
+            base.HandleAnimation(seconds);
         }
 
         public void PlaceStairs(int x, int y, int tier, int tile) => player.level.PlaceStairs(x, y, tier, tile);
@@ -275,7 +275,7 @@ namespace SurvivalGame.Entities
             base.OnHit(damage, e);
         }
 
-        private void HandleInput(float ms)
+        private void HandleInput(float seconds)
         {
             if (active)
             {
@@ -291,7 +291,7 @@ namespace SurvivalGame.Entities
                 if (Input.RMBclicked()) UseItem();
                 // Releasing the left button resets the attack timer, so attacks never charge
                 // across separate clicks.
-                if (Input.LMBdown()) TryAttack(ms);
+                if (Input.LMBdown()) TryAttack(seconds);
                 else atkTimer = 0;
             }
         }

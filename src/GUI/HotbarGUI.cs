@@ -14,10 +14,10 @@ namespace SurvivalGame.GUI
         {
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             HandleInput();
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

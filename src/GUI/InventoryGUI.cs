@@ -89,7 +89,7 @@ namespace SurvivalGame.GUI
         }
 
         // Update
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             clicked = false;
             for (int i = 0; i < itemButtons.Count; i++)

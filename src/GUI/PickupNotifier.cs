@@ -31,10 +31,10 @@ namespace SurvivalGame.GUI
         /// Shows at most one notice every 0.5 seconds; the timer stops counting once ready, so
         /// queued pickups wait.
         /// </summary>
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             if (timer <= speed)
-                timer += ms;
+                timer += seconds;
             if (toAdd.Count > 0 && timer >= speed)
             {
                 p.l.Add(new ResourceParticle(p.pos, toAdd[0], GetAmount(toAdd[0])));

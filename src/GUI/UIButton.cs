@@ -34,7 +34,7 @@ namespace SurvivalGame.GUI
 			return this;
 		}
 
-		public void Update(float ms)
+		public void Update(float seconds)
 		{
 			if (action != null && Input.LMBclicked() && MouseIsOver())
 				action();

@@ -45,17 +45,17 @@ namespace SurvivalGame.Menus
             ammo = new AmmoGUI(-390 + xa, 200 + ya, 6, p.gear.ammoBag);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            mainInv.Update(ms);
+            mainInv.Update(seconds);
             
-            chestInv.Update(ms);
-            ammo.Update(ms);
+            chestInv.Update(seconds);
+            ammo.Update(seconds);
 
-            helm.Update( ms);
-            accs.Update( ms);
+            helm.Update( seconds);
+            accs.Update( seconds);
 
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public void TogglePick()

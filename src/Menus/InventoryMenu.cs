@@ -87,18 +87,18 @@ namespace SurvivalGame.Menus
                 new Vector2(xa + 320, ya + -185), p.l.CloseMenus);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            mainInv.Update(ms);
-            combineInv.Update(ms);
-            craftInv.Update(ms);
-            gear.Update(ms);
-            accs.Update(ms);
-            ammoInv.Update(ms);
-            binInv.Update(ms);
+            mainInv.Update(seconds);
+            combineInv.Update(seconds);
+            craftInv.Update(seconds);
+            gear.Update(seconds);
+            accs.Update(seconds);
+            ammoInv.Update(seconds);
+            binInv.Update(seconds);
 
-            close.Update(ms);
-            base.Update(ms);
+            close.Update(seconds);
+            base.Update(seconds);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace SurvivalGame.Menus
             this.p = p;
         }
 
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
         }
 

@@ -65,11 +65,11 @@ namespace SurvivalGame.Menus
 
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            this.pageLeft.Update(ms);
-            this.pageRight.Update(ms);
-            base.Update(ms);
+            this.pageLeft.Update(seconds);
+            this.pageRight.Update(seconds);
+            base.Update(seconds);
         }
         public override void Draw(SpriteBatch b)
         {

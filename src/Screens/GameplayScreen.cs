@@ -26,11 +26,11 @@ namespace SurvivalGame.Screens
             base.Init(man);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
 
-            game.Update(ms);
-            base.Update(ms);
+            game.Update(seconds);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

@@ -38,18 +38,18 @@ namespace SurvivalGame.Screens
             base.Init(man);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
-            play.Update(ms);
-            controls.Update(ms);
-            settings.Update(ms);
-            exit.Update(ms);
+            base.Update(seconds);
+            play.Update(seconds);
+            controls.Update(seconds);
+            settings.Update(seconds);
+            exit.Update(seconds);
 
             // The continue button only reacts to clicks when a save exists, matching its
             // conditional draw below.
             if (hasSave)
-                load.Update(ms);
+                load.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

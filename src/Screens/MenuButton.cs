@@ -31,7 +31,7 @@ namespace SurvivalGame.Screens
             this.d = d;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             // The action fires before lastSelected is updated, so a click that switches screens
             // still runs this line afterwards.

@@ -53,14 +53,14 @@ namespace SurvivalGame.Screens
             
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            back.Update(ms);
-            accept.Update(ms);
-            resolution.Update(ms);
-            sound.Update(ms);
-            autoSave.Update(ms);
-            base.Update(ms);
+            back.Update(seconds);
+            accept.Update(seconds);
+            resolution.Update(seconds);
+            sound.Update(seconds);
+            autoSave.Update(seconds);
+            base.Update(seconds);
         }
 
         public Point GetResolution()

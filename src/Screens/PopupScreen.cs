@@ -22,9 +22,9 @@ namespace SurvivalGame.Screens
         }
 
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
 
 

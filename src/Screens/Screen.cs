@@ -18,7 +18,7 @@ namespace SurvivalGame.Screens
             this.screenMan = screenMan;
         }
 
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
 
         }

@@ -32,7 +32,7 @@ namespace SurvivalGame.Screens
             this.spriteDown = spriteDown;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             // This check runs before the state updates below, so it sees last frame's Down state.
             // Releasing off the button fires nothing.

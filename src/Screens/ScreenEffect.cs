@@ -7,7 +7,7 @@ namespace SurvivalGame.Screens
     {
         public bool remove;
         protected static float DEPTH = 0.92f;
-        public virtual void Update(float ms) { }
+        public virtual void Update(float seconds) { }
         public virtual void Draw(SpriteBatch b) { }
     }
 
@@ -22,12 +22,12 @@ namespace SurvivalGame.Screens
             life = time;
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            // Counts frames, not time; ms is ignored. A fade of 60 lasts 61 updates.
+            // Counts frames, not time; seconds is ignored. A fade of 60 lasts 61 updates.
             if (life-- <= 0)
                 remove = true;
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

@@ -16,16 +16,15 @@ namespace SurvivalGame.Screens
 
         public void Update(GameTime gt)
         {
-            // Despite its name, ms holds seconds, e.g. 0.0167 at 60 fps; every Update below
-            // receives seconds.
-            float ms = (float)gt.ElapsedGameTime.TotalSeconds;
-            Input.Update(ms);
+            // About 0.0167 at 60 fps; every Update below receives these seconds.
+            float seconds = (float)gt.ElapsedGameTime.TotalSeconds;
+            Input.Update(seconds);
 
             if(active != null)
-                active.Update(ms);
+                active.Update(seconds);
 
             // Sweeps stopped sound instances each frame, whichever screen is active.
-            Sounds.SoundManager.i.Update(ms);
+            Sounds.SoundManager.i.Update(seconds);
         }
 
         public void Draw(SpriteBatch b)

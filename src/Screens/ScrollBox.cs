@@ -27,10 +27,10 @@ namespace SurvivalGame.Screens
 
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            left.Update(ms);
-            right.Update(ms);
+            left.Update(seconds);
+            right.Update(seconds);
         }
 
         public void Draw(SpriteBatch b)

@@ -23,7 +23,7 @@ namespace SurvivalGame.Screens
             this.p = p;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
 
             // Only updates while dragging inside the track area; dragging outside leaves the value

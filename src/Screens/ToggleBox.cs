@@ -21,7 +21,7 @@ namespace SurvivalGame.Screens
             this.p = p;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             // Moving off the box cancels a pending press.
             if (!MouseOver())

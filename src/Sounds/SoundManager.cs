@@ -20,7 +20,7 @@ namespace SurvivalGame.Sounds
         /// </summary>
         private int maxSounds = 10;
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             PlaySounds();
         }

@@ -56,10 +56,10 @@ namespace SurvivalGame.StatusEffects
 
         public byte GetID() { return status.id; }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            timeRemaining -= ms;
-            timer += ms;
+            timeRemaining -= seconds;
+            timer += seconds;
 
             // An expiring effect still ticks this frame if its timer is due.
             if (timeRemaining <= 0)

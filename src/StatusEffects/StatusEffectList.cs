@@ -23,13 +23,13 @@ namespace SurvivalGame.StatusEffects
             effects = new List<StatusEffect>();
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             for (int i = 0; i < effects.Count(); i++)
             {
                 StatusEffect e = effects[i];
 
-                e.Update(ms);
+                e.Update(seconds);
 
                 if (!e.active)
                     effects.RemoveAt(i--);

@@ -21,22 +21,22 @@ namespace SurvivalGame.TileEngine
             this.w = this.h = 1;
             this.layer = 1;
             this.sprite = sprite;
-            // The total grow time is split evenly across the stages, e.g. 4000 ms with maxData 4
-            // gives 1000 ms per stage.
+            // The total grow time is split evenly across the stages, e.g. 4000 seconds with maxData 4
+            // gives 1000 seconds per stage.
             this.growTime = growTime / maxData;
             this.plant = plant;
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // lifeTime resets only when a stage advances; at the last stage it keeps growing and
             // Grow is called every update without effect.
-            if ((lifeTime += ms) > growTime)
+            if ((lifeTime += seconds) > growTime)
             {
                 Grow(tm);
             }
 
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         void Grow(TileMap tm)

@@ -15,9 +15,9 @@ namespace SurvivalGame.TileEngine
             dataSprites = new int[] { sprite, sprite + 2 };
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         void Open()

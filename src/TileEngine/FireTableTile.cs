@@ -30,7 +30,7 @@ namespace SurvivalGame.TileEngine
             useable = true;
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // About one update in three emits a fire particle at the tile center.
             if (r.Next(3) == 0)
@@ -42,21 +42,21 @@ namespace SurvivalGame.TileEngine
                 lightpulse = r.Next(2);
 
             // A burnTime of -1 or less means the fire never burns out; otherwise it counts down in
-            // ms and removes the table once it reaches 0.
+            // seconds and removes the table once it reaches 0.
             if (burnTime > -1)
             {
-                burnTime -= ms;
+                burnTime -= seconds;
 
                 if (burnTime <= 0)
                     Remove(tm);
             }
 
-            fire.Update(ms);
+            fire.Update(seconds);
             // The lightmap uses doubled tile coordinates, giving it two cells per tile in each
             // direction.
             tm.level.lightmap.SetLightRadius(x*2, y*2, lightRadius+lightpulse);
             
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         public override void Draw(SpriteBatch b, TileLayer tm)

@@ -27,23 +27,23 @@ namespace SurvivalGame.TileEngine
             this.spawnTime = spawnTime;
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // The spawn range is given in tiles and scaled by 48 to compare with pixel positions;
             // the spawn timer only advances while the player is this close.
             if (Vector2.Distance(tm.level.playerPointer.pos, GetTileCenter(x, y)) < playerRangeToSpawn * 48)
-                AttemptSpawn(tm, ms);
+                AttemptSpawn(tm, seconds);
 
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
-        void AttemptSpawn(TileMap tm, float ms)
+        void AttemptSpawn(TileMap tm, float seconds)
         {
             int attempts = 10;
 
             if (spawnTimer < spawnTime)
             {
-                spawnTimer += ms;
+                spawnTimer += seconds;
                 return;
             }
 

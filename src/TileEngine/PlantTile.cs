@@ -25,16 +25,16 @@ namespace SurvivalGame.TileEngine
             this.growTime = growTime;
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // Once lifeTime passes growTime the whole tile is replaced by a growsTo tile, so this
             // instance stops updating.
-            if ((lifeTime += ms) > growTime)
+            if ((lifeTime += seconds) > growTime)
             {
                 Grow(tm);
             }
 
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         void Grow(TileMap tm)

@@ -24,13 +24,13 @@ namespace SurvivalGame.TileEngine
             useable = true;
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // Only overworld-bound portals give off light, with a fixed radius of 7.
             if(link == IslandGame.OVERWORLD)
                 tm.level.lightmap.SetLightRadius(x*2, y*2, 7);
 
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         public override void Draw(SpriteBatch b, TileLayer tm)

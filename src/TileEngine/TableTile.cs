@@ -45,7 +45,7 @@ namespace SurvivalGame.TileEngine
             return this;
         }
 
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // Both 0 and 255 mean no particle; otherwise roughly one update in five emits one 20
             // pixels above the tile center.
@@ -53,7 +53,7 @@ namespace SurvivalGame.TileEngine
             if (r.NextDouble() < .2f)
                 tm.level.Add(Particle.GetParticle(GetTileCenter(x, y) + new Vector2(0, -20), particleEmit));
             
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
 
         public override void Draw(SpriteBatch b, TileLayer tm)

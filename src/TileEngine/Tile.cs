@@ -206,7 +206,7 @@ namespace SurvivalGame.TileEngine
             else return drop.ItemDamage(i);
         }
 
-        public virtual void Update(TileMap tm, float ms)
+        public virtual void Update(TileMap tm, float seconds)
         {
 
         }

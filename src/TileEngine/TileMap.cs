@@ -49,7 +49,7 @@ namespace SurvivalGame.TileEngine
 			}
             
 		}
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             // The index steps back after RemoveAt so the entry shifted into slot i is not skipped.
             // A cell is listed once however often an updating tile is set there.
@@ -57,12 +57,12 @@ namespace SurvivalGame.TileEngine
             {
                 TileUpdate u = toTick[i];
                 if (GetTile(u.x, u.y).updates)
-                    GetTile(u.x, u.y).Update(this, ms);
+                    GetTile(u.x, u.y).Update(this, seconds);
                 else
                     toTick.RemoveAt(i--);
             }
             foreach (TileLayer t in tilelayers)
-                t.Update(ms);
+                t.Update(seconds);
         }
 
 		/// <summary>

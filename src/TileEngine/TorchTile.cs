@@ -23,7 +23,7 @@ namespace SurvivalGame.TileEngine
             w = 1;
             h = 1;
         }
-        public override void Update(TileMap tm, float ms)
+        public override void Update(TileMap tm, float seconds)
         {
             // Particles spawn only when the torch is on screen, on about one frame in three, and
             // never for particleID 0.
@@ -36,7 +36,7 @@ namespace SurvivalGame.TileEngine
             // lit forever.
             if (burnTime > -1)
             {
-                burnTime -= ms;
+                burnTime -= seconds;
                 if (burnTime <= 0)
                     Remove(tm);
             }
@@ -44,7 +44,7 @@ namespace SurvivalGame.TileEngine
             // The tile coordinates are doubled, which implies the light map has twice the
             // resolution of the tile grid.
             tm.level.lightmap.SetLightRadius(x * 2, y * 2, lightRadius + lightpulse);
-            base.Update(tm, ms);
+            base.Update(tm, seconds);
         }
         public override void Draw(SpriteBatch b, TileLayer tm)
         {

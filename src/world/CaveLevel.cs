@@ -27,9 +27,9 @@ namespace SurvivalGame.world
             base.Init();
             tilemap.SetMapFromData(mapGen.GetMap(IslandGame.cave1Info.id));
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override LevelStruct GetInfo()

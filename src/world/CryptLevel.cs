@@ -24,9 +24,9 @@ namespace SurvivalGame.world
             base.Init();
             tilemap.SetTiles(mapgen.GetCryptTerrain());
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override LevelStruct GetInfo()

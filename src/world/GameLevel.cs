@@ -23,9 +23,9 @@ namespace SurvivalGame.world
             tilemap.SetMapFromData(mapGen.GetMap(iD));
             chestSpawner.AddChests();
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override LevelStruct GetInfo()

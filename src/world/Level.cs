@@ -129,15 +129,15 @@ namespace SurvivalGame.world
         /// Order per frame: rebuild the quad tree, update light and tiles, then entities, particles
         /// and mobs. Collision queries during this frame see positions from the start of the frame.
         /// </summary>
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
             quadTree.Clear();
             // The tree is cleared and refilled every frame, so stale entries from removed or moved
             // entities never carry over.
             quadTree.InsertList(entities);
 
-            lightmap.Update(ms, GetGlobalLight());
-            tilemap.Update(ms);
+            lightmap.Update(seconds, GetGlobalLight());
+            tilemap.Update(seconds);
             for (int i = 0; i < entities.Count; i++)
             {
                 Entity e = entities[i];
@@ -150,7 +150,7 @@ namespace SurvivalGame.world
                     // Each live entity is inserted again here, after the bulk insert above. The
                     // tree keeps an entity once, so this adds only those added during the frame.
                     quadTree.Insert(e);
-                    e.Update(ms);
+                    e.Update(seconds);
                     List<Entity> colliders = quadTree.Retrieve(e.Bounds());
                     e.CheckCollisions(colliders);
 
@@ -164,14 +164,14 @@ namespace SurvivalGame.world
                 if (!p.active)
                     particles.RemoveAt(i--);
                 else
-                    p.Update(ms);
+                    p.Update(seconds);
             }
 
-            mobMan.Update(ms);
+            mobMan.Update(seconds);
 
             DebugMode.i.AddLine("FPS :" + fps.fps);
 
-            fps.Update(ms);
+            fps.Update(seconds);
         }
 
         public virtual void Draw(SpriteBatch b)

@@ -34,7 +34,7 @@ namespace SurvivalGame.world
             cellSize = Tile.tS / tilesplit * (int)Settings.scale;
         }
 
-        public void Update(float ms, float globalLight)
+        public void Update(float seconds, float globalLight)
         {
             ResetOnScreen(globalLight);
         }

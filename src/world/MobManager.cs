@@ -32,9 +32,9 @@ namespace SurvivalGame.world
             this.l = l;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            TickCycles(ms);
+            TickCycles(seconds);
         }
 
         public void PopulateAnimals()
@@ -98,10 +98,10 @@ namespace SurvivalGame.world
         }
 
 
-        public void TickCycles(float ms)
+        public void TickCycles(float seconds)
         {
-            hostileTimer += ms;
-            passiveTimer += ms;
+            hostileTimer += seconds;
+            passiveTimer += seconds;
 
             // Each Attempt method resets its own timer, but if the count is already at its cap the
             // timer keeps growing and a spawn is tried on every later tick.

@@ -18,9 +18,9 @@ namespace SurvivalGame.world
             fullcycle = dawn + day + dusk + night;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
-            time += ms;
+            time += seconds;
             if (time > fullcycle)
                 time = 0;
             SetState();

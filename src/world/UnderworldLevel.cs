@@ -22,9 +22,9 @@ namespace SurvivalGame.world
             tilemap.SetMapFromData(mapGen.GetMap(IslandGame.underworldInfo.id));
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override LevelStruct GetInfo()

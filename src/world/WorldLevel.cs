@@ -26,9 +26,9 @@ namespace SurvivalGame.world
             mobMan.PopulateAnimals();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            wildPlantGrowthTimer += ms;
+            wildPlantGrowthTimer += seconds;
             // Every 0.5 units one random grass tile becomes a red mushroom (5%), a flower (15%) or
             // long grass (80%).
             if (wildPlantGrowthTimer >= 0.5f)
@@ -47,7 +47,7 @@ namespace SurvivalGame.world
                     }
                 }
             }
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

@@ -34,13 +34,13 @@ namespace SurvivalGame.Crafting.ItemWiki
             position = new Vector2(Settings.ScreenWidth / 2, 80);
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
 
             // Counts down to below zero, then hides.
             if(timer >= 0)
             {
-                timer -= ms;
+                timer -= seconds;
             }
             else
             {

@@ -42,7 +42,7 @@ namespace SurvivalGame.Crafting.ItemWiki
             return recipe != null;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
 
         }

@@ -61,17 +61,17 @@ namespace SurvivalGame.Entities.AIs
 
         /* The basic 'thinking' function for AI all AI extensions call
          */
-        public virtual void Update(float ms)
+        public virtual void Update(float seconds)
         {
-            DoLogic(ms);
+            DoLogic(seconds);
             //Handle flee logic
 
             //timer counting down -> we are fleeing
             if (fleeTimer > 0)
             {
-                // fleeTimer counts down by the same ms the caller passes, so FleeFromEntity's time
-                // is in those units.
-                fleeTimer -= ms;
+                // fleeTimer counts down by the seconds the caller passes, so FleeFromEntity's time
+                // is in seconds.
+                fleeTimer -= seconds;
                 if (HasTarget())
                 {
                     MoveAwayFrom(target);
@@ -88,7 +88,7 @@ namespace SurvivalGame.Entities.AIs
         }
 
         //default logic -> each AI implements logic differently in here -> what should contain the decision making. (the brains)
-        public virtual void DoLogic(float ms)
+        public virtual void DoLogic(float seconds)
         {
 
         }

@@ -12,7 +12,7 @@ namespace SurvivalGame.Entities.AIs
         {
 
         }
-        public override void DoLogic(float ms)
+        public override void DoLogic(float seconds)
         {
             // Order matters: target refresh, then roam or chase, then attack, so the attack's
             // StayStill overrides a chase in the same tick.
@@ -28,10 +28,10 @@ namespace SurvivalGame.Entities.AIs
             }
             if (PlayerInAttackRange())
             {
-                entity.TryAttack(ms);
+                entity.TryAttack(seconds);
                 StayStill();
             }
-            base.DoLogic(ms);
+            base.DoLogic(seconds);
         }
 
         public override void DoAttack()

@@ -15,7 +15,7 @@ namespace SurvivalGame.Entities.AIs
         }
        
 
-        public override void DoLogic(float ms)
+        public override void DoLogic(float seconds)
         {
             // Same step order as ArcherAI; stopping in attack range is what keeps the creature
             // from walking into the player.
@@ -30,10 +30,10 @@ namespace SurvivalGame.Entities.AIs
             }
             if (PlayerInAttackRange())
             {
-                entity.TryAttack(ms);
+                entity.TryAttack(seconds);
                 StayStill();
             }
-            base.DoLogic(ms);
+            base.DoLogic(seconds);
         }
 
         public override void DoAttack()

@@ -14,10 +14,10 @@ namespace SurvivalGame.Entities.AIs
         /// Roam runs before base.Update, so flee acceleration from the base step replaces the roam
         /// heading while fleeing.
         /// </summary>
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             Roam();
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void OnHit(Entity e)

@@ -15,7 +15,7 @@ namespace SurvivalGame.Entities.AIs
         /// <summary>
         /// Same step order as MeleeAI, so the creature stops while shooting.
         /// </summary>
-        public override void DoLogic(float ms)
+        public override void DoLogic(float seconds)
         {
             TryFindPlayerTarget();
             if (!HasTarget())
@@ -28,10 +28,10 @@ namespace SurvivalGame.Entities.AIs
             }
             if (PlayerInAttackRange())
             {
-                entity.TryAttack(ms);
+                entity.TryAttack(seconds);
                 StayStill();
             }
-            base.DoLogic(ms);
+            base.DoLogic(seconds);
         }
 
         public override void DoAttack()

@@ -21,12 +21,12 @@ namespace SurvivalGame.Entities.Particles
             this.test = new Animation(sheet, frames, (int)fpsN * frames.Length, false);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            test.Update(ms);
+            test.Update(seconds);
             // The base Update runs between these two steps, so the frame picked here overrides any
             // sprite set there.
-            base.Update(ms);
+            base.Update(seconds);
             sprite = test.GetIndex();
         }
     }

@@ -11,9 +11,9 @@ namespace SurvivalGame.Entities.Particles
         /// life 20-49 ticks.
         /// </summary>
         public FireParticle(Vector2 pos) : base(pos + new Vector2(r.Next(11) - 5, -r.Next(5)), new Vector2(0, -1), 3 + r.Next(3), 20 + r.Next(30)) { }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            base.Update(ms);
+            base.Update(seconds);
         }
     }
 }

@@ -16,11 +16,11 @@ namespace SurvivalGame.Entities.Particles
             this.col = col;
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // Gravity pulls the text into an arc: it stops rising after 20 ticks.
             vel.Y += 0.05f;
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

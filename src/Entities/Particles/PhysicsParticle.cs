@@ -14,11 +14,11 @@ namespace SurvivalGame.Entities.Particles
             int angle = Particle.r.Next(angleStart, angleEnd);
             this.vel = Entity.AngleToVector(MathHelper.ToRadians(angle)) * (Particle.r.Next(30) / 10f);
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // Horizontal drag and downward gravity are applied per tick.
             vel.X *= 0.98f; vel.Y += 0.1f;
-            base.Update(ms);
+            base.Update(seconds);
         }
 
 

@@ -23,12 +23,12 @@ namespace SurvivalGame.Entities.Particles
             this.sheet = Art.i.items;
             base.Init();
         }
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // Fades linearly from 1 to 0 over the lifetime; needs Init to have set maxLife, or
             // this divides by zero.
             this.alpha = life / (float) maxLife;
-            base.Update(ms);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

@@ -57,14 +57,14 @@ namespace SurvivalGame.Entities.Projectiles
             base.Init();
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             vel = dir * type.speed;
-            travelled += type.speed * ms;
+            travelled += type.speed * seconds;
             if (type.particle > 0)
                 l.Add(Particle.GetParticle(pos, type.particle));
 
-            base.Update(ms);
+            base.Update(seconds);
 
             if (travelled >= type.range)
                 Remove();

@@ -27,7 +27,7 @@ namespace ForsakenIsleAlpha.Menus
             current = normal;
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             if (MouseOver())
             {

@@ -192,12 +192,12 @@ namespace ForsakenIsleAlpha.PlayerHelpers
             }
         }
 
-        public void Update(float ms)
+        public void Update(float seconds)
         {
             if (isFishing)
             {
-                minTimer += ms;
-                timer += ms;
+                minTimer += seconds;
+                timer += seconds;
                 if (timer > rollTime && minTimer > 3)
                 {
                     TryCatch();

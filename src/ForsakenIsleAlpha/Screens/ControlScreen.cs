@@ -23,10 +23,10 @@ namespace ForsakenIsleAlpha.Screens
 
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
-            back.Update(ms);
-            base.Update(ms);
+            back.Update(seconds);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)

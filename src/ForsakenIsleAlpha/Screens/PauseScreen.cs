@@ -31,17 +31,17 @@ namespace ForsakenIsleAlpha.Screens
             savequit = new MenuButton(SetMainAndSave, new Vector2(Settings.ScreenWidth / 2, menuBase + 90), "回主菜单", d);
         }
 
-        public override void Update(float ms)
+        public override void Update(float seconds)
         {
             // Escape also resumes.
             if (Input.esc.clicked)
             {
                 Close();
             }
-            resume.Update(ms);
-            save.Update(ms);
-            savequit.Update(ms);
-            base.Update(ms);
+            resume.Update(seconds);
+            save.Update(seconds);
+            savequit.Update(seconds);
+            base.Update(seconds);
         }
 
         public override void Draw(SpriteBatch b)
