@@ -30,7 +30,7 @@ namespace SurvivalGame
         public Texture2D[] needbars2 = LoadAndSplit("Sprites\\\\needUIbars", 32, 32);
         public Texture2D[] needs = LoadAndSplit("Sprites\\\\needbarGUI", 96, 32);
         public Texture2D[] needs2 = LoadAndSplit("Sprites\\\\needbars2", 56, 8);
-        public Texture2D sqaure = Load("Sprites\\square");
+        public Texture2D square = Load("Sprites\\square");
         public Texture2D needbarback = Load("Sprites\\needbarback");
         public Texture2D controlScreen = Load("Screens\\controlScreen");
         public Texture2D menuScreen = Load("Screens\\mainMenuScreen");

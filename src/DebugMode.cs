@@ -30,7 +30,7 @@ namespace SurvivalGame
             }
             // Backdrop width assumes about 16 pixels per character of the longest line; depth
             // 0.9999999 places it relative to the text under FrontToBack sorting.
-            b.Draw(Art.i.sqaure, new Rectangle(POSY, LINE_SPACING, GetLongestString() * 16, (lines.Count * LINE_SPACING) + POSY), null, Color.Black * 0.5f, 0f, Vector2.Zero, SpriteEffects.None, 0.9999999f);
+            b.Draw(Art.i.square, new Rectangle(POSY, LINE_SPACING, GetLongestString() * 16, (lines.Count * LINE_SPACING) + POSY), null, Color.Black * 0.5f, 0f, Vector2.Zero, SpriteEffects.None, 0.9999999f);
         }
 
         public void Clear() { lines.Clear(); }

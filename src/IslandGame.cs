@@ -265,7 +265,7 @@ namespace SurvivalGame
 
             if (activeMenu != null) activeMenu.Draw(b);
 
-            b.Draw(Art.i.sqaure, new Rectangle((Settings.ScreenWidth - 160), Settings.ScreenHeight - 55, 160, 55), null, Color.Black * 0.75f, 0, Vector2.Zero, SpriteEffects.None, 0.85f);
+            b.Draw(Art.i.square, new Rectangle((Settings.ScreenWidth - 160), Settings.ScreenHeight - 55, 160, 55), null, Color.Black * 0.75f, 0, Vector2.Zero, SpriteEffects.None, 0.85f);
             DebugMode.i.Draw(b);
 
         }

@@ -118,8 +118,8 @@ namespace SurvivalGame.Entities
             if(DEBUGSHOWBOUNDS)
             {
                 //draws the bounds of the entity
-                b.Draw(Art.i.sqaure, Camera.RectToCam(Bounds()), null, Color.Green * 0.5f, 0, Vector2.Zero, SpriteEffects.None, 1);
-                b.Draw(Art.i.sqaure, Camera.RectToCam(MoveBounds()), null, Color.Red * 0.5f, 0, Vector2.Zero, SpriteEffects.None, 1);
+                b.Draw(Art.i.square, Camera.RectToCam(Bounds()), null, Color.Green * 0.5f, 0, Vector2.Zero, SpriteEffects.None, 1);
+                b.Draw(Art.i.square, Camera.RectToCam(MoveBounds()), null, Color.Red * 0.5f, 0, Vector2.Zero, SpriteEffects.None, 1);
             }
 
         }

@@ -162,8 +162,8 @@ namespace SurvivalGame.Entities
         {
             if (fishHand.CanFishIn(liquid))
             {
-                int num = this.l.FloodCount(tileX, tileY, liquid, 250);
-                this.fishHand.Toggle(tileX, tileY, liquid, num);
+                int liquidSize = this.l.FloodCount(tileX, tileY, liquid, 250);
+                this.fishHand.Toggle(tileX, tileY, liquid, liquidSize);
             }
         }
 

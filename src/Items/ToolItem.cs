@@ -101,10 +101,10 @@ namespace SurvivalGame.Items
         void DrawDura(SpriteBatch b, Vector2 p, float depth)
         {
             int w = 35;
-            b.Draw(Art.i.sqaure, new Rectangle((int)p.X - (w / 2) - 3, (int)p.Y + 15 - 3, w + 6, 9), null, Color.DarkSlateGray, 0, Vector2.Zero, SpriteEffects.None, depth + .00001f);
-            b.Draw(Art.i.sqaure, new Rectangle((int)p.X - (w / 2), (int)p.Y + 15, w, 3), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, depth + .00002f);
+            b.Draw(Art.i.square, new Rectangle((int)p.X - (w / 2) - 3, (int)p.Y + 15 - 3, w + 6, 9), null, Color.DarkSlateGray, 0, Vector2.Zero, SpriteEffects.None, depth + .00001f);
+            b.Draw(Art.i.square, new Rectangle((int)p.X - (w / 2), (int)p.Y + 15, w, 3), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, depth + .00002f);
             // At dura 10 of 20 the fill is 35 * 0.5 = 17 pixels, truncated.
-            b.Draw(Art.i.sqaure, new Rectangle((int)p.X - (w / 2), (int)p.Y + 15, (int)((w * (GetPercent() / 100f))), 3), null, Color.SpringGreen, 0, Vector2.Zero, SpriteEffects.None, depth + .00003f);
+            b.Draw(Art.i.square, new Rectangle((int)p.X - (w / 2), (int)p.Y + 15, (int)((w * (GetPercent() / 100f))), 3), null, Color.SpringGreen, 0, Vector2.Zero, SpriteEffects.None, depth + .00003f);
 
         }
 

@@ -82,9 +82,9 @@ namespace SurvivalGame.Screens
             if(MaxResSelected())
                 Font.WriteCenter(b, new Vector2(Settings.ScreenWidth / 2, 270), "(全屏)", 3, d + 0.001f);
 
-            b.Draw(Art.i.sqaure, new Rectangle(Settings.ScreenWidth / 2 - 206, 144, 412, 562), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, d);
+            b.Draw(Art.i.square, new Rectangle(Settings.ScreenWidth / 2 - 206, 144, 412, 562), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, d);
 
-            b.Draw(Art.i.sqaure, new Rectangle(Settings.ScreenWidth / 2 - 200, 150, 400, 550), null, new Color(45, 40, 35), 0, Vector2.Zero, SpriteEffects.None, d + 0.0001f);
+            b.Draw(Art.i.square, new Rectangle(Settings.ScreenWidth / 2 - 200, 150, 400, 550), null, new Color(45, 40, 35), 0, Vector2.Zero, SpriteEffects.None, d + 0.0001f);
 
             resolution.Draw(b);
 

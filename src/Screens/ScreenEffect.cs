@@ -32,7 +32,7 @@ namespace SurvivalGame.Screens
 
         public override void Draw(SpriteBatch b)
         {
-            b.Draw(Art.i.sqaure, Settings.GetScreen(), null, Color.Black * GetAlpha(), 0, Vector2.Zero, SpriteEffects.None, DEPTH);
+            b.Draw(Art.i.square, Settings.GetScreen(), null, Color.Black * GetAlpha(), 0, Vector2.Zero, SpriteEffects.None, DEPTH);
             base.Draw(b);
         }
 

@@ -34,7 +34,7 @@ namespace SurvivalGame.Screens
 
         public void Draw(SpriteBatch b)
         {
-            b.Draw(Art.i.sqaure, new Rectangle((int)p.X - clamp / 2, (int)p.Y, clamp, 3), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, d + 0.001f);
+            b.Draw(Art.i.square, new Rectangle((int)p.X - clamp / 2, (int)p.Y, clamp, 3), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, d + 0.001f);
             b.Draw(Art.i.sprite16[37], GetSliderPos(), null, Color.White, 0, new Vector2(8, 8), 3, SpriteEffects.None, d + 0.002f);
 
             b.Draw(Art.i.sprite16[56], new Vector2((float)GetBounds().X, p.Y), null, Color.White, 0, new Vector2(8, 8), 3, SpriteEffects.None, d + 0.0011f);

@@ -185,7 +185,7 @@ namespace SurvivalGame.TileEngine
 			{
 				for (int xp = 0; xp < w; xp++)
 					for (int yp = 0; yp < h; yp++)
-						b.Draw(Art.i.sqaure, new Rectangle(xp * 2, yp * 2, 2, 2), null, GetTestDraw(GetTile(xp, yp).type), 0f, Vector2.Zero, SpriteEffects.None, 1f);
+						b.Draw(Art.i.square, new Rectangle(xp * 2, yp * 2, 2, 2), null, GetTestDraw(GetTile(xp, yp).type), 0f, Vector2.Zero, SpriteEffects.None, 1f);
 			}
 		}
 

@@ -17,7 +17,7 @@ namespace SurvivalGame.Crafting.ItemWiki
 
         Vector2 p;
 
-        ForsakenIsleAlpha.Items.Tooltip testtip;
+        ForsakenIsleAlpha.Items.Tooltip tooltip;
 
         Menus.WikiMenu menu;
         int id;
@@ -32,7 +32,7 @@ namespace SurvivalGame.Crafting.ItemWiki
             this.id = recipeID;
 
             // Tooltip text is fixed at build time, so stage or inventory changes need a new box.
-            testtip = new ForsakenIsleAlpha.Items.Tooltip(GetTitle(), "配方");
+            tooltip = new ForsakenIsleAlpha.Items.Tooltip(GetTitle(), "配方");
 
             AddRecipeTooltip();
         }
@@ -56,7 +56,7 @@ namespace SurvivalGame.Crafting.ItemWiki
 
             if (MouseOver())
             {
-                testtip.Draw(b, p, d + 0.05f);
+                tooltip.Draw(b, p, d + 0.05f);
                 // Hovering clears the new mark; entry is a struct copy, so the wiki's own flag is
                 // unchanged.
                 entry.isNew = false;
@@ -64,7 +64,7 @@ namespace SurvivalGame.Crafting.ItemWiki
 
             if (entry.isNew)
             {
-                b.Draw(Art.i.sqaure, new Rectangle((int)p.X - 18, (int)p.Y + 10, 48, 18), null, Color.Black * 0.6f, 0, Vector2.Zero, SpriteEffects.None, d + 0.04f);
+                b.Draw(Art.i.square, new Rectangle((int)p.X - 18, (int)p.Y + 10, 48, 18), null, Color.Black * 0.6f, 0, Vector2.Zero, SpriteEffects.None, d + 0.04f);
                 Font.Write(b, p + new Vector2(-30, -5), "新", 3, d + 0.041f);
             }
         }
@@ -92,22 +92,22 @@ namespace SurvivalGame.Crafting.ItemWiki
         {
             if (entry.stage <= 0)
             {
-                testtip.AddLine("???");
+                tooltip.AddLine("???");
             }
 
             if (entry.stage == 1) // Partial Recipe
             {
-                testtip.AddLine("???");
+                tooltip.AddLine("???");
 
                 if (menu.p.HasAllMaterials(recipe))
                 {
-                    testtip.SetColor(Color.Goldenrod);
-                    testtip.AddLine("拥有材料");
+                    tooltip.SetColor(Color.Goldenrod);
+                    tooltip.AddLine("拥有材料");
                 }
                 else
                 {
-                    testtip.SetColor(Color.LightCoral);
-                    testtip.AddLine("缺少材料");
+                    tooltip.SetColor(Color.LightCoral);
+                    tooltip.AddLine("缺少材料");
                 }
             }
 
@@ -118,14 +118,14 @@ namespace SurvivalGame.Crafting.ItemWiki
                 {
                     // The colour is reset for each requirement before checking what the player
                     // holds.
-                    testtip.SetColor(Color.Wheat);
+                    tooltip.SetColor(Color.Wheat);
 
                     if(menu.p.HasMaterials(recipe.req[i].res, recipe.req[i].count))
                     {
-                        testtip.SetColor(Color.LightGreen);
+                        tooltip.SetColor(Color.LightGreen);
                     }
 
-                    testtip.AddLine(recipe.req[i].count + "x " + recipe.req[i].res.name);
+                    tooltip.AddLine(recipe.req[i].count + "x " + recipe.req[i].res.name);
                 }
             }
         }

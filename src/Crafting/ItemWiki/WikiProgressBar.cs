@@ -37,16 +37,16 @@ namespace SurvivalGame.Crafting.ItemWiki
 
         public void Draw(SpriteBatch b, float d)
         {
-            b.Draw(Art.i.sqaure, new Rectangle((int)position.X - 3, (int)position.Y - 3, barX + 6, barY + 6), null, Color.Black * 0.75f, 0, Vector2.Zero, SpriteEffects.None, d);
+            b.Draw(Art.i.square, new Rectangle((int)position.X - 3, (int)position.Y - 3, barX + 6, barY + 6), null, Color.Black * 0.75f, 0, Vector2.Zero, SpriteEffects.None, d);
             // Full progress draws over partial, so the partial colour shows only past the full
             // length.
-            b.Draw(Art.i.sqaure, new Rectangle((int)position.X, (int)position.Y, (int)(barX * GetPercent(partial)), barY), null, halfBar, 0, Vector2.Zero, SpriteEffects.None, d + 0.01f);
-            b.Draw(Art.i.sqaure, new Rectangle((int)position.X, (int)position.Y, (int)(barX * GetPercent(full)), barY), null, fullBar, 0, Vector2.Zero, SpriteEffects.None, d + 0.02f);
+            b.Draw(Art.i.square, new Rectangle((int)position.X, (int)position.Y, (int)(barX * GetPercent(partial)), barY), null, halfBar, 0, Vector2.Zero, SpriteEffects.None, d + 0.01f);
+            b.Draw(Art.i.square, new Rectangle((int)position.X, (int)position.Y, (int)(barX * GetPercent(full)), barY), null, fullBar, 0, Vector2.Zero, SpriteEffects.None, d + 0.02f);
 
             if (partial > 0)
-                b.Draw(Art.i.sqaure, new Rectangle((int)(position.X + (barX * GetPercent(partial))), (int)position.Y, 3, barY), null, Color.Gold, 0, Vector2.Zero, SpriteEffects.None, d + 0.03f);
+                b.Draw(Art.i.square, new Rectangle((int)(position.X + (barX * GetPercent(partial))), (int)position.Y, 3, barY), null, Color.Gold, 0, Vector2.Zero, SpriteEffects.None, d + 0.03f);
             if (full > 0)
-                b.Draw(Art.i.sqaure, new Rectangle((int)(position.X + (barX * GetPercent(full))), (int)position.Y, 3, barY), null, Color.GreenYellow, 0, Vector2.Zero, SpriteEffects.None, d + 0.04f);
+                b.Draw(Art.i.square, new Rectangle((int)(position.X + (barX * GetPercent(full))), (int)position.Y, 3, barY), null, Color.GreenYellow, 0, Vector2.Zero, SpriteEffects.None, d + 0.04f);
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace ForsakenIsleAlpha.Items {
             // The separator is drawn only when there are detail lines beneath the header.
             if (lines.Count > 0)
             {
-                b.Draw(SurvivalGame.Art.i.sqaure, new Rectangle((int)p.X + 21, (int)p.Y + 55, (GetFrameWidth() - 2) * 8 * (int)SurvivalGame.Settings.scale, 3), null, new Color(170, 150, 125), 0, Vector2.Zero, SpriteEffects.None, d);
+                b.Draw(SurvivalGame.Art.i.square, new Rectangle((int)p.X + 21, (int)p.Y + 55, (GetFrameWidth() - 2) * 8 * (int)SurvivalGame.Settings.scale, 3), null, new Color(170, 150, 125), 0, Vector2.Zero, SpriteEffects.None, d);
             }
             #endregion
 
@@ -70,24 +70,23 @@ namespace ForsakenIsleAlpha.Items {
 
         /// <summary>
         /// Keeps the box inside the screen by pulling it back from the right and bottom edges; left
-        /// and top are not clamped. The local names x and y hold Y and X, and are swapped back on
-        /// return.
+        /// and top are not clamped.
         /// </summary>
         private Vector2 ClampToScreen(Vector2 p)
         {
-            float x = p.Y;
-            float y = p.X;
+            float y = p.Y;
+            float x = p.X;
             // Uses 24 pixels per frame cell here, while the frame itself is drawn at 8 times the
             // scale setting.
-            if(x + GetFrameHeight() * 24 > SurvivalGame.Settings.ScreenHeight)
+            if(y + GetFrameHeight() * 24 > SurvivalGame.Settings.ScreenHeight)
             {
-                x = SurvivalGame.Settings.ScreenHeight - GetFrameHeight() * 24;
+                y = SurvivalGame.Settings.ScreenHeight - GetFrameHeight() * 24;
             }
-            if(y + GetFrameWidth() * 24 > SurvivalGame.Settings.ScreenWidth)
+            if(x + GetFrameWidth() * 24 > SurvivalGame.Settings.ScreenWidth)
             {
-                y = SurvivalGame.Settings.ScreenWidth - GetFrameWidth() * 24;
+                x = SurvivalGame.Settings.ScreenWidth - GetFrameWidth() * 24;
             }
-            return new Vector2(y, x);
+            return new Vector2(x, y);
         }
 
         private Color GetLineColor(int line)

@@ -52,7 +52,7 @@ namespace ForsakenIsleAlpha.Screens
 
             // Dimming layer sits just behind the buttons, darkening the game drawn by the base
             // call.
-            b.Draw(Art.i.sqaure, Settings.GetScreen(), null, Color.Black * 0.5f, 0, Vector2.Zero, SpriteEffects.None, d - 0.01f);
+            b.Draw(Art.i.square, Settings.GetScreen(), null, Color.Black * 0.5f, 0, Vector2.Zero, SpriteEffects.None, d - 0.01f);
 
             base.Draw(b);
         }
