@@ -45,8 +45,6 @@ namespace SurvivalGame
         }
         public void Draw(SpriteBatch b)
         {
-            float tS = Tile.tS;
-            float scale = Settings.scale;
             stats.Draw(b);
             needUi.Draw(b);
             recipeNotifier.Draw(b);
@@ -96,10 +94,10 @@ namespace SurvivalGame
             playerEntity.l.Add(new FontParticle(playerEntity.pos + new Vector2(0, -30), "饱食 + " + amount, Color.OliveDrab));
         }
         public int GetEnergyRegen() => playerEntity.gear.GetEnergyRegen();
-        public float GetHungerPercent() => (float)stats.hunger / (float)stats.max;
-        public float GetThirstPercent() => (float)stats.thirst / (float)stats.max;
-        public float GetLifePercent() => (float)playerEntity.life / (float)playerEntity.GetMaxLife();
-        public float GetHeatPercent() => (float)stats.heat / (float)stats.max;
+        public float GetHungerPercent() => (float)stats.hunger / stats.max;
+        public float GetThirstPercent() => (float)stats.thirst / stats.max;
+        public float GetLifePercent() => (float)playerEntity.life / playerEntity.GetMaxLife();
+        public float GetHeatPercent() => (float)stats.heat / stats.max;
         public float GetEnergyPercent() => stats.energy / stats.max;
         public bool HasEnergy(int amount) => stats.energy >= amount;
         public void RemoveEnergy(int amount) => stats.TakeEnergy(amount);

@@ -25,8 +25,6 @@ namespace SurvivalGame
 
         public void Update(float seconds)
         {
-            Vector2 mouse= p.PosToCam(p.pos) - Input.MousePos();
-
             rot = GetRotation();
         }
 

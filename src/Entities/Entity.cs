@@ -336,7 +336,7 @@ namespace SurvivalGame.Entities
         public static float VectorToAngle(Vector2 angle)
         {
             // Angle 0 points up (negative Y) and grows clockwise on screen.
-            return (float)Math.Atan2((double)angle.X, (double)-angle.Y);
+            return (float)Math.Atan2(angle.X, -angle.Y);
         }
 
         public static Vector2 AngleToVector(float angle)

@@ -20,7 +20,7 @@ namespace SurvivalGame.GUI
             // The fill bar is 56 source pixels at full; pct 0.5 crops to 28, drawn at scale 3.
             float width = 56 * pct;
             Rectangle brect = new Rectangle(0, 0, (int)width, 8);
-            b.Draw(Art.i.needs2[bar], pos+new Vector2(48,0), new Rectangle?(brect), Color.White, 0, new Vector2(0,4), 3, SpriteEffects.None, DEPTH+0.00001f);
+            b.Draw(Art.i.needs2[bar], pos+new Vector2(48,0), brect, Color.White, 0, new Vector2(0,4), 3, SpriteEffects.None, DEPTH+0.00001f);
         }
     }
 }

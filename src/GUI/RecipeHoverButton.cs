@@ -33,7 +33,7 @@ namespace SurvivalGame.GUI
 		{
 			base.DrawHighlight(b);
 			if (r != null)
-				DrawReqToolTip(b, Input.MousePos() + new Vector2(25f, (float)((i.GetTooltipHeight() - 4) * 24)), 0.83f);
+				DrawReqToolTip(b, Input.MousePos() + new Vector2(25f, (i.GetTooltipHeight() - 4) * 24), 0.83f);
 		}
 
 		/// <summary>
@@ -103,7 +103,7 @@ namespace SurvivalGame.GUI
 		void DrawReqItem(SpriteBatch b, Vector2 p, Resource res, int amount, float d)
 		{
 			b.Draw(Art.i.items[res.sprite], p, null, Color.White, 0f, Vector2.Zero, 3f, SpriteEffects.None, d);
-			Font.Write(b, p + new Vector2(10, (float)(10)), amount + "", 0, d + 0.0001f);
+			Font.Write(b, p + new Vector2(10, 10), amount + "", 0, d + 0.0001f);
 			Font.Write(b, p + new Vector2(55, 0), res.name, 2, d);
 		}
 	}

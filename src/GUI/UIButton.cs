@@ -53,7 +53,7 @@ namespace SurvivalGame.GUI
 			// The hit box uses Settings.scale while drawing uses a fixed 3, so the two only line
 			// up when the scale is 3.
 			int s = size * (int)Settings.scale;
-			return new Rectangle((int)pos.X - (int)(s / 2), (int)pos.Y - (int)(s / 2), s, s);
+			return new Rectangle((int)pos.X - s / 2, (int)pos.Y - s / 2, s, s);
 		}
 
 		bool MouseIsOver()

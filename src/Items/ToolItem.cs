@@ -114,7 +114,7 @@ namespace SurvivalGame.Items
         public float GetPercent()
         {
             float width;
-            width = ((float)dura / (float)this.maxDura);
+            width = ((float)dura / this.maxDura);
             return width * 100f;
         }
 

@@ -58,7 +58,7 @@ namespace SurvivalGame.Menus
             }
             // Pages hold xRow*yRow = 55 boxes; 56 recipes give 2 pages. With no recipes maxPage is
             // 0 and the page label reads 1/0.
-            this.maxPage = (int)Math.Ceiling((float)itemBoxes.Length / (float)(xRow * yRow));
+            this.maxPage = (int)Math.Ceiling((float)itemBoxes.Length / (xRow * yRow));
 
             this.progressBar = new WikiProgressBar(new Vector2(xa + 550, ya + 60));
             this.progressBar.SetValues(this.itemWiki.recipesEntries.Length, this.itemWiki.GetPartialCount(), this.itemWiki.GetDiscoveredCount());

@@ -39,7 +39,7 @@ namespace SurvivalGame.Screens
         float GetAlpha()
         {
             // Alpha starts at 1.1 when life equals maxLife and falls linearly to 0.
-            return ((float)life + (life * 0.1f)) / (float)maxLife;
+            return (life + (life * 0.1f)) / maxLife;
         }
     }
 }

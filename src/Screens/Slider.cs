@@ -37,8 +37,8 @@ namespace SurvivalGame.Screens
             b.Draw(Art.i.square, new Rectangle((int)p.X - clamp / 2, (int)p.Y, clamp, 3), null, Color.Black, 0, Vector2.Zero, SpriteEffects.None, d + 0.001f);
             b.Draw(Art.i.sprite16[37], GetSliderPos(), null, Color.White, 0, new Vector2(8, 8), 3, SpriteEffects.None, d + 0.002f);
 
-            b.Draw(Art.i.sprite16[56], new Vector2((float)GetBounds().X, p.Y), null, Color.White, 0, new Vector2(8, 8), 3, SpriteEffects.None, d + 0.0011f);
-            b.Draw(Art.i.sprite16[56], new Vector2((float)GetBounds().Right, p.Y), null, Color.White, 0, new Vector2(8, 8), 3, SpriteEffects.FlipHorizontally, d + 0.0011f);
+            b.Draw(Art.i.sprite16[56], new Vector2(GetBounds().X, p.Y), null, Color.White, 0, new Vector2(8, 8), 3, SpriteEffects.None, d + 0.0011f);
+            b.Draw(Art.i.sprite16[56], new Vector2(GetBounds().Right, p.Y), null, Color.White, 0, new Vector2(8, 8), 3, SpriteEffects.FlipHorizontally, d + 0.0011f);
 
             Font.WriteCenter(b, p + new Vector2(0,35), GetSliderPercent() + "%",3,d + 0.001f);
         }
@@ -46,7 +46,7 @@ namespace SurvivalGame.Screens
         /// <summary>
         /// Integer truncation, e.g. 124/250 gives 49, not 49.6.
         /// </summary>
-        public int GetSliderPercent() { return (int)(((float)value / (float)clamp) * 100); }
+        public int GetSliderPercent() { return (int)(((float)value / clamp) * 100); }
 
         public void SetSlider(float percent)
         {

@@ -54,7 +54,7 @@ namespace SurvivalGame.Crafting.ItemWiki
         /// </summary>
         private float GetPercent(int value)
         {
-            return (float)value / (float)max;
+            return (float)value / max;
         }
     }
 }

@@ -235,7 +235,7 @@ namespace ForsakenIsleAlpha.PlayerHelpers
         {
             int liquidLevel = liquidSize - liquidMin;
             int bonusClamped = MathHelper.Clamp(liquidLevel, 0, liquidMax - liquidMin);
-            int bonus = (int)(((float)bonusClamped / (float)(liquidMax - liquidMin)) * maxLiquidBonus);
+            int bonus = (int)(((float)bonusClamped / (liquidMax - liquidMin)) * maxLiquidBonus);
             int gearLevel = player.GetStatTotal(ItemStat.fishing);
             int total = bonus + gearLevel;
             return total;
