@@ -1,5 +1,6 @@
 using Microsoft.Xna.Framework;
 using System;
+using SurvivalGame.TileEngine;
 
 namespace SurvivalGame
 {
@@ -76,10 +77,10 @@ namespace SurvivalGame
 
         private static void ClampCamera()
         {
-            // Map size in pixels is tiles times the integer-truncated scale times 16; a fractional
-            // scale is cut down first.
-            int mapW = Settings.TileMapW *(int)(Settings.scale) * 16;
-            int mapH = Settings.TileMapH * (int)(Settings.scale) * 16;
+            // Map size in pixels is tiles times the integer-truncated scale times the tile size; a
+            // fractional scale is cut down first.
+            int mapW = Settings.TileMapW *(int)(Settings.scale) * Tile.tS;
+            int mapH = Settings.TileMapH * (int)(Settings.scale) * Tile.tS;
 
             if (p.X < 0)
                 p.X = 0;

@@ -86,7 +86,7 @@ namespace SurvivalGame.Entities
         {
             base.Init();
             spawnPoint = FindSpawn();
-            spawnLevel = 0;
+            spawnLevel = IslandGame.OVERWORLD;
         }
 
         private void AddAllWeapons()
@@ -217,15 +217,15 @@ namespace SurvivalGame.Entities
 
         /// <summary>
         /// A spawn within 10 tiles of the top or left edge, or on an impassable tile, is replaced
-        /// by a fresh one on level 0, which is searched after moving there.
+        /// by a fresh one on the overworld, which is searched after moving there.
         /// </summary>
         private void CheckAndSetSpawn()
         {
             if (spawnPoint.X < 10 || spawnPoint.Y < 10 || !l.GetTile(spawnPoint.X, spawnPoint.Y).IsPassable())
             {
-                player.ChangeLevel(0);
+                player.ChangeLevel(IslandGame.OVERWORLD);
                 spawnPoint = FindSpawn();
-                spawnLevel = 0;
+                spawnLevel = IslandGame.OVERWORLD;
             }
         }
 
@@ -248,7 +248,7 @@ namespace SurvivalGame.Entities
         public Point FindSpawn()
         {
             int atts = 300;
-            spawnLevel = 0;
+            spawnLevel = IslandGame.OVERWORLD;
             for (int i = 0; i < atts; i++)
             {
                 int rx = r.Next(l.w);
