@@ -21,7 +21,7 @@ namespace SurvivalGame
         /// <summary>
         /// Being static, this sheet is queued in toLoad when the class is first used.
         /// </summary>
-        public static SpriteSheet test = new SpriteSheet("Sprites\\\\tiles", 8, 8);
+        public static SpriteSheet tiles = new SpriteSheet("Sprites\\\\tiles", 8, 8);
 
         public SpriteSheet(string path, int w, int h)
         {

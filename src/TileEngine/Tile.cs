@@ -328,7 +328,7 @@ namespace SurvivalGame.TileEngine
 
             // draw the transition tiles with a very small offset
             // so that the top one doesn't cover the tile wholly
-            SpriteSheet.test.Draw(b,
+            SpriteSheet.tiles.Draw(b,
                 // from the sprite sheet grab the sprite at this value
                 s,
                 // draw at this position

@@ -8,7 +8,7 @@ namespace SurvivalGame.Entities.Particles
     class AnimatedParticle : Particle
     {
 
-        Animation test;
+        Animation anim;
         /// <summary>
         /// The life passed to the base gets up to a further 25% random extra, but the frame rate
         /// below uses the unextended life.
@@ -18,16 +18,16 @@ namespace SurvivalGame.Entities.Particles
             // Same per-tick fps as Particle.SetAnimation; for example life 20 gives 3 fps times 4
             // frames = 12.
             float fpsN = 1 / (life / 60f);
-            this.test = new Animation(sheet, frames, (int)fpsN * frames.Length, false);
+            this.anim = new Animation(sheet, frames, (int)fpsN * frames.Length, false);
         }
 
         public override void Update(float seconds)
         {
-            test.Update(seconds);
+            anim.Update(seconds);
             // The base Update runs between these two steps, so the frame picked here overrides any
             // sprite set there.
             base.Update(seconds);
-            sprite = test.GetIndex();
+            sprite = anim.GetIndex();
         }
     }
 }
