@@ -39,9 +39,9 @@ namespace SurvivalGame
             int longest = 0;
 
             for (int x = 0; x < lines.Count; x++) {
-                string lines2 = lines[x];
-                if (lines2.Length > longest)
-                    longest = lines2.Length;
+                string line = lines[x];
+                if (line.Length > longest)
+                    longest = line.Length;
             }
 
             return longest;

@@ -19,11 +19,11 @@ namespace SurvivalGame
         public FpsCounter() { watch.Start(); }
 
         /// <summary>
-        /// gt is in seconds; each time a second builds up, that second's draw count becomes fps.
-        /// Leftover time over one second is dropped.
+        /// Each time a second builds up, that second's draw count becomes fps. Leftover time over
+        /// one second is dropped.
         /// </summary>
-        public void Update(float gt) {
-            time += gt;
+        public void Update(float seconds) {
+            time += seconds;
             if (time >= 1) {
                 fps = totalframes;
                 totalframes = 0;

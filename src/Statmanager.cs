@@ -17,7 +17,7 @@ namespace SurvivalGame
         float healthRegenTimer;
 
         float energyRegenTimer;
-        int baseManaRegen = 3;
+        int baseEnergyRegen = 3;
 
         float needHurtTime = 2f;
 
@@ -179,7 +179,7 @@ namespace SurvivalGame
 
         public int GetEnergyPerSec()
         {
-            return baseManaRegen + p.GetEnergyRegen();
+            return baseEnergyRegen + p.GetEnergyRegen();
         }
 
         public int GetHealthPerSec()

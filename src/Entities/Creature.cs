@@ -92,7 +92,7 @@ namespace SurvivalGame.Entities
 
         private state aiState;
         public int behaviour;
-        private Mob active;
+        private Mob target;
 
         public CreatureInfo info;
         public HealthBar healthBar;
@@ -214,7 +214,7 @@ namespace SurvivalGame.Entities
             ai.OnHit(e);
 
             if (e is Mob)
-                active = (Mob)e;
+                target = (Mob)e;
             if (behaviour == AGGRESIVE || behaviour == DEFENSIVE)
                 aiState = state.attack;
             else if (behaviour == PASSIVE)
@@ -262,7 +262,7 @@ namespace SurvivalGame.Entities
             if (behaviour == AGGRESIVE)
             {
                 if (Vector2.Distance(l.playerPointer.pos, pos) < AGGRORANGE)
-                    active = l.playerPointer;
+                    target = l.playerPointer;
 
                 aiState = state.chase;
             }
@@ -270,9 +270,9 @@ namespace SurvivalGame.Entities
 
         private void Flee(float seconds)
         {
-            // Requires active to be set. If the creature stands exactly on its target, Normalize
+            // Requires target to be set. If the creature stands exactly on its target, Normalize
             // of a zero vector gives NaN.
-            Vector2 avoid = pos - active.pos;
+            Vector2 avoid = pos - target.pos;
             avoid.Normalize();
             acc = avoid * GetSpeed() * 2f;
 
@@ -288,24 +288,24 @@ namespace SurvivalGame.Entities
 
         private void ChaseTarget(float seconds)
         {
-            if (active == null || !active.IsAlive())
+            if (target == null || !target.IsAlive())
             {
                 aiState = state.roam;
                 return;
             }
-            if (Vector2.Distance(active.pos, pos) < attackRange)
+            if (Vector2.Distance(target.pos, pos) < attackRange)
             {
                 aiState = state.attack;
                 acc = Vector2.Zero;
                 return;
             }
-            Vector2 chase = active.pos - pos;
+            Vector2 chase = target.pos - pos;
             chase.Normalize();
             acc = chase * GetSpeed();
 
             // Chase time only builds up while out of range and is never cleared on reaching the
             // target, so time from earlier chases counts toward the CHASETIME limit.
-            if (Vector2.Distance(active.pos, pos) > attackRange)
+            if (Vector2.Distance(target.pos, pos) > attackRange)
             {
                 chaseTimer += seconds;
 
@@ -313,7 +313,7 @@ namespace SurvivalGame.Entities
                 {
                     chaseTimer = 0;
                     aiState = state.roam;
-                    active = null;
+                    target = null;
                 }
             }
         }
@@ -322,14 +322,14 @@ namespace SurvivalGame.Entities
         {
             acc = Vector2.Zero;
 
-            if (active == null || !active.IsAlive())
+            if (target == null || !target.IsAlive())
             {
                 acc = Vector2.Zero;
                 aiState = state.roam;
                 return;
             }
 
-            if (Vector2.Distance(active.pos, pos) < attackRange)
+            if (Vector2.Distance(target.pos, pos) < attackRange)
             {
                 TryAttack(seconds);
             }
@@ -354,8 +354,8 @@ namespace SurvivalGame.Entities
         /// </summary>
         public override bool Xflip()
         {
-            if (aiState == state.attack && active != null)
-                return active.pos.X < pos.X;
+            if (aiState == state.attack && target != null)
+                return target.pos.X < pos.X;
             else
                 return acc.X < 0;
         }

@@ -19,7 +19,7 @@ namespace SurvivalGame.Entities.PlayerFolder
         /// <summary>
         /// The player entity whose held item decides which cursor is drawn.
         /// </summary>
-        SurvivalGame.Entities.PlayerEntity pE;
+        PlayerEntity pE;
         Player p;
         public ActionManager(PlayerEntity pE)
         {
@@ -32,7 +32,7 @@ namespace SurvivalGame.Entities.PlayerFolder
 
         }
 
-        public void Update(float gt)
+        public void Update(float seconds)
         {
 
         }

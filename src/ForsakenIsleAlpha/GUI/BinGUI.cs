@@ -25,7 +25,7 @@ namespace ForsakenIsleAlpha.GUI
             menu.TogglePick();
         }
 
-        public void DestoryItem()
+        public void DestroyItem()
         {
 
         }
