@@ -41,7 +41,7 @@ namespace SurvivalGame
         public static LevelStruct cave3Info = new LevelStruct(CAVE3, CAVE2, UNDERWORLD, "cave level 3");
         public static LevelStruct underworldInfo = new LevelStruct(UNDERWORLD, CAVE3, 255, "underworld");
 
-        Vector2 bagIconPos = new Vector2(Settings.ScreenWidth / 2 - 300, SurvivalGame.Entities.PlayerEntity.hotbarY + 40);
+        Vector2 bagIconPos = new Vector2(Settings.ScreenWidth / 2 - 300, PlayerEntity.hotbarY + 40);
 
 
         private float autoSaveTimer = 0;
@@ -65,7 +65,8 @@ namespace SurvivalGame
         /// </summary>
         public IslandGame()
         {
-            w = h = 256;
+            w = Settings.TileMapW;
+            h = Settings.TileMapH;
             cycle = new TimeCycle();
             activeMenu = null;
             player = new Player();

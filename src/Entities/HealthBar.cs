@@ -1,3 +1,6 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
 namespace SurvivalGame.Entities
 {
 	public class HealthBar
@@ -12,35 +15,35 @@ namespace SurvivalGame.Entities
 		/// <summary>
 		/// The background is drawn slightly behind depth so the coloured fill layers on top of it.
 		/// </summary>
-		public void Draw(Microsoft.Xna.Framework.Graphics.SpriteBatch b, Microsoft.Xna.Framework.Vector2 p, float depth)
+		public void Draw(SpriteBatch b, Vector2 p, float depth)
 		{
 			if (Show())
 			{
-				b.Draw(Art.i.sprite16[50], Camera.Vec2ToCam(p), null, Microsoft.Xna.Framework.Color.White,
-				       0f, new Microsoft.Xna.Framework.Vector2(8, 8), 3, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, depth - 0.00001f);
+				b.Draw(Art.i.sprite16[50], Camera.Vec2ToCam(p), null, Color.White,
+				       0f, new Vector2(8, 8), 3, SpriteEffects.None, depth - 0.00001f);
 				b.Draw(Art.i.sprite16[51], Camera.Vec2ToCam(p), GetSource(), GetColor(),
-				       0f, new Microsoft.Xna.Framework.Vector2(8, 8), 3, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, depth);
+				       0f, new Vector2(8, 8), 3, SpriteEffects.None, depth);
 			}
 		}
 
-		private Microsoft.Xna.Framework.Rectangle GetSource()
+		private Rectangle GetSource()
 		{
 			// The fill is cropped to the life fraction of the 16-pixel width, so 50% life shows 8
 			// pixels, which scale 3 draws as 24.
-			return new Microsoft.Xna.Framework.Rectangle(0, 0, (int)(16 * owner.GetLifePercent()), 16);
+			return new Rectangle(0, 0, (int)(16 * owner.GetLifePercent()), 16);
 		}
 
-		private Microsoft.Xna.Framework.Color GetColor()
+		private Color GetColor()
 		{
 			float percent = owner.GetLifePercent();
 
 			// Red below 40% life, orange below 75%, green otherwise.
 			if (percent < 0.4f)
-				return Microsoft.Xna.Framework.Color.Firebrick;
+				return Color.Firebrick;
 			else if (percent < 0.75f)
-				return Microsoft.Xna.Framework.Color.Orange;
+				return Color.Orange;
 			else
-				return Microsoft.Xna.Framework.Color.LimeGreen;
+				return Color.LimeGreen;
 		}
 
 		/// <summary>

@@ -685,7 +685,7 @@ namespace SurvivalGame.Entities
         {
             int headSprite = gear.GetHatSprite();
             if (headSprite != -1)
-                b.Draw(Art.i.weapons[headSprite], PosToCam(Vector2.Add(pos,GetHatPos())), null, Col(), Microsoft.Xna.Framework.MathHelper.ToRadians(rot), Origin(), scale, effect(), depth+0.0001f);
+                b.Draw(Art.i.weapons[headSprite], PosToCam(Vector2.Add(pos,GetHatPos())), null, Col(), MathHelper.ToRadians(rot), Origin(), scale, effect(), depth+0.0001f);
         }
 
         private Vector2 GetCursorPlayerDir()
@@ -709,9 +709,7 @@ namespace SurvivalGame.Entities
 
         public override byte[] GetStatusImmunities()
         {
-            List<byte> imuns = new List<byte>();
-            imuns.AddRange(gear.GetAllStatImmunes());
-            return imuns.ToArray();
+            return gear.GetAllStatImmunes().ToArray();
         }
 
         public int GetStatTotal(StatInfo stat)

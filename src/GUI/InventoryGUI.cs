@@ -82,7 +82,7 @@ namespace SurvivalGame.GUI
             items.RemoveAll();
             SetItems();
         }
-        public void Remove(SurvivalGame.Items.Resource r, int amount)
+        public void Remove(Resource r, int amount)
         {
             items.Remove(r, amount);
             SetItems();
