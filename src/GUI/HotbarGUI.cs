@@ -26,8 +26,8 @@ namespace SurvivalGame.GUI
             b.Draw(Art.i.itemButtons[2], new Vector2(GetSelectedSlot().x, GetSelectedSlot().y), null, Color.White, 0, Vector2.Zero, 3, SpriteEffects.None, 0.819f);
             for (int i = 0; i < itemButtons.Count; i++)
             {
-                Vector2 yo = new Vector2(x + 12 + i * xo, y - 20);
-                Font.Write(b, yo, ""+(i+1), 2, 0.82f);
+                Vector2 labelPos = new Vector2(x + 12 + i * xo, y - 20);
+                Font.Write(b, labelPos, ""+(i+1), 2, 0.82f);
             }
         }
 

@@ -50,10 +50,10 @@ namespace SurvivalGame.GUI
 			
 			for (int j = 0; j < Craft._ALL_RECIPES.Count; j++)
 			{
-				Recipe R = Craft._ALL_RECIPES[j];
+				Recipe recipe = Craft._ALL_RECIPES[j];
 				// Compares resources by reference, not by name.
-				if (R.res == i.GetRes())
-					r = R;
+				if (recipe.res == i.GetRes())
+					r = recipe;
 			}
 		}
 

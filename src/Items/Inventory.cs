@@ -43,10 +43,10 @@ namespace SurvivalGame.Items
 			int count = 0;
 			for (int i = 0; i < items.Length; i++)
 			{
-				Item inventory = GetItem(i);
+				Item item = GetItem(i);
 				// Matches by name, while FindResource matches by reference.
-				if (inventory != null && inventory.res.name == r.name)
-					count += inventory.GetValue();
+				if (item != null && item.res.name == r.name)
+					count += item.GetValue();
 			}
 			return count >= amount;
 		}
@@ -64,10 +64,10 @@ namespace SurvivalGame.Items
 		{
 			for (int i = 0; i < items.Length; i++)
 			{
-				Item inventory = GetItem(i);
+				Item item = GetItem(i);
 				// Matches by reference and only for ResourceItem; other item kinds always return
 				// -1.
-				if (inventory!=null&&(inventory is ResourceItem && ((ResourceItem)inventory).res == r))
+				if (item!=null&&(item is ResourceItem && ((ResourceItem)item).res == r))
 					return i;
 			}
 			return -1;

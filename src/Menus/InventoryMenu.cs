@@ -174,15 +174,15 @@ namespace SurvivalGame.Menus
             List<Recipe> canMake = new List<Recipe>();
             // Matching recipes fill consecutive slots from 0, so the list has no gaps.
             craftInv.ClearAll();
-            int i1 = 0;
+            int slot = 0;
             for (int i = 0; i < recipes.Count; i++)
             {
                 if (recipes[i].CheckCanCraft(combineInv.items))
                 {
                     canMake.Add(recipes[i]);
-                    craftInv.AddItem(recipes[i].ToMake(), i1);
+                    craftInv.AddItem(recipes[i].ToMake(), slot);
 
-                    i1++;
+                    slot++;
                 }
             }
             craftInv.SortRecipes(canMake);

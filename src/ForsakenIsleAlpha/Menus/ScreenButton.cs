@@ -49,9 +49,9 @@ namespace ForsakenIsleAlpha.Menus
         /// <summary>
         /// The alpha argument is passed as the layer depth.
         /// </summary>
-        public void Draw(SpriteBatch b, float alpha)
+        public void Draw(SpriteBatch b, float depth)
         {
-            b.Draw(current, pos, null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, alpha);
+            b.Draw(current, pos, null, Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, depth);
         }
 
         /// <summary>
