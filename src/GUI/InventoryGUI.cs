@@ -211,13 +211,12 @@ namespace SurvivalGame.GUI
         public bool MouseIsOver()
         {
             // Returns true as soon as any slot is under the mouse, otherwise false.
-            bool b = false;
             foreach (ItemHoverButton ib in itemButtons)
             {
                 if (ib.MouseOver())
                     return true;
             }
-            return b;
+            return false;
         }
     }
 }

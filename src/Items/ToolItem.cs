@@ -113,9 +113,7 @@ namespace SurvivalGame.Items
         /// </summary>
         public float GetPercent()
         {
-            float width;
-            width = ((float)dura / this.maxDura);
-            return width * 100f;
+            return ((float)dura / this.maxDura) * 100f;
         }
 
         public override int GetTileDamage()

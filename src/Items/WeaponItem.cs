@@ -69,7 +69,7 @@ namespace SurvivalGame.Items
         {
             // Attacks per second are the inverse of the attack interval, rounded to 2 places:
             // atkSpeed 0.3 gives 3.33. An atkSpeed of 0 yields infinity.
-            return (float)System.Math.Round((double)(1.0f / this.GetAtackSpeed()), 2);
+            return (float)System.Math.Round(1.0f / this.GetAtackSpeed(), 2);
         }
 
         public override Resource GetRes()

@@ -31,7 +31,7 @@ namespace SurvivalGame.SaveLoad
             _containerName = "ForsakenIsle";
             _SaveDirectory = "ForsakenIsleSaves\\";
             _filePath =  "ForsakenIsleSave1.dat";
-            string installFolder = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+            string installFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             _SaveGamePath = Path.Combine(installFolder, _filePath);
         }
         #endregion
@@ -51,11 +51,11 @@ namespace SurvivalGame.SaveLoad
             StorageDevice device = StorageDevice.EndShowSelector(guide);
 
 
-            IAsyncResult result1 = device.BeginOpenContainer(_containerName, null, null);
-            result1.AsyncWaitHandle.WaitOne();
-            StorageContainer container = device.EndOpenContainer(result1);
+            IAsyncResult openResult = device.BeginOpenContainer(_containerName, null, null);
+            openResult.AsyncWaitHandle.WaitOne();
+            StorageContainer container = device.EndOpenContainer(openResult);
             // The container is opened synchronously by waiting on the handle before End.
-            result1.AsyncWaitHandle.Close();
+            openResult.AsyncWaitHandle.Close();
 
 
             // The container is disposed on both paths before returning.
@@ -69,7 +69,7 @@ namespace SurvivalGame.SaveLoad
             else
             {
                 using (container)
-                using (System.IO.Stream stream = container.OpenFile(_filePath, System.IO.FileMode.Open))
+                using (Stream stream = container.OpenFile(_filePath, FileMode.Open))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(SaveData));
                     saveData = (SaveData)serializer.Deserialize(stream);
@@ -104,10 +104,10 @@ namespace SurvivalGame.SaveLoad
             result = StorageDevice.BeginShowSelector(null, null);
             StorageDevice device = StorageDevice.EndShowSelector(result);
 
-            IAsyncResult result1 = device.BeginOpenContainer(_containerName, null, null);
-            result1.AsyncWaitHandle.WaitOne();
-            StorageContainer container = device.EndOpenContainer(result1);
-            result1.AsyncWaitHandle.Close();
+            IAsyncResult openResult = device.BeginOpenContainer(_containerName, null, null);
+            openResult.AsyncWaitHandle.WaitOne();
+            StorageContainer container = device.EndOpenContainer(openResult);
+            openResult.AsyncWaitHandle.Close();
 
 
             // The old file is deleted before it is created again, so a failure during serializing
@@ -115,7 +115,7 @@ namespace SurvivalGame.SaveLoad
             if (container.FileExists(_filePath))
                 container.DeleteFile(_filePath);
 
-            using (System.IO.Stream stream = container.CreateFile(_filePath))
+            using (Stream stream = container.CreateFile(_filePath))
             {
                 // Serialized by the runtime type, which must match SaveData for Load to read it
                 // back.

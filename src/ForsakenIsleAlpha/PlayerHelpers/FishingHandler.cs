@@ -245,13 +245,13 @@ namespace ForsakenIsleAlpha.PlayerHelpers
         {
             if (fishHooked)
             {
-                b.Draw(SurvivalGame.Art.i.sprite16[36], player.PosToCam(player.pos + new Vector2(0, -50)), null, Color.White, 0, new Vector2(8, 8), SurvivalGame.Settings.scale, SpriteEffects.None, player.depth);
+                b.Draw(Art.i.sprite16[36], player.PosToCam(player.pos + new Vector2(0, -50)), null, Color.White, 0, new Vector2(8, 8), Settings.scale, SpriteEffects.None, player.depth);
             }
             if (isFishing)
             {
                 // Bobber depth follows its screen height so lower bobbers draw in front.
-                float d = ((player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)).Y/ SurvivalGame.Settings.ScreenHeight)/2) + 0.14f;
-                b.Draw(SurvivalGame.Art.i.sprite16[35], player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)), null, Color.White, 0, new Vector2(8, 8), SurvivalGame.Settings.scale, SpriteEffects.None, d);
+                float d = ((player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)).Y/ Settings.ScreenHeight)/2) + 0.14f;
+                b.Draw(Art.i.sprite16[35], player.PosToCam(Tile.GetTileCenter(bobberX, bobberY)), null, Color.White, 0, new Vector2(8, 8), Settings.scale, SpriteEffects.None, d);
             }
         }
         }

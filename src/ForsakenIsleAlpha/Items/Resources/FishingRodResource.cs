@@ -13,7 +13,7 @@ namespace ForsakenIsleAlpha.Items.Resources
             depleteOnUse = false;
         }
 
-        public override bool InteractOn(SurvivalGame.world.Level l, SurvivalGame.TileEngine.Tile t, SurvivalGame.Entities.PlayerEntity p)
+        public override bool InteractOn(SurvivalGame.world.Level l, Tile t, PlayerEntity p)
         {
             // Fishing itself is handed to the player with the tile position and type.
             p.TryFish(t.x, t.y, t.type);
