@@ -138,7 +138,7 @@ namespace SurvivalGame.Tests
                 GameHost.Step(1, keys: Keys.C);
                 GameHost.Step(1);
                 WikiMenu wiki = Assert.IsType<WikiMenu>(Island.activeMenu);
-                Assert.Equal("???", Field<string>(Field<ForsakenIsleAlpha.Items.Tooltip>(Field<ItemWikiBox[]>(wiki, "itemBoxes")[200], "testtip"), "title"));
+                Assert.Equal("???", Field<string>(Field<ForsakenIsleAlpha.Items.Tooltip>(Field<ItemWikiBox[]>(wiki, "itemBoxes")[200], "tooltip"), "title"));
                 Click(new Point(640 + 350, 300));
                 Assert.Equal(1, Field<int>(wiki, "page"));
                 // A press that starts off the button and is released over it turns no page.
