@@ -67,7 +67,7 @@ namespace SurvivalGame.Tests
                 Assert.Equal(Tile.WHEATSAP, On.GetTile(tx, ty).type);
                 for (int i = 0; i < 3; i++)
                     On.tilemap.Update(121f);
-                Assert.Equal(3, On.GetTile(tx, ty).testDataVal);
+                Assert.Equal(3, On.GetTile(tx, ty).dataValue);
 
                 P.hotbar.items.RemoveAll();
                 HitUntilChanged(tx, ty, Tile.WHEATSAP);

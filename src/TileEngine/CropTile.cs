@@ -41,9 +41,9 @@ namespace SurvivalGame.TileEngine
 
         void Grow(TileMap tm)
         {
-            if (testDataVal < maxData - 1)
+            if (dataValue < maxData - 1)
             {
-                testDataVal++;
+                dataValue++;
 
                 sprite = GetDataSprite();
 
@@ -60,7 +60,7 @@ namespace SurvivalGame.TileEngine
         {
             // Crops below stage 3 take 1 damage whenever the player touches them, so walking over
             // young crops wears them down.
-            if (testDataVal < 3)
+            if (dataValue < 3)
                 Hit(p.l, 1, null);
 
             base.TouchedByPlayer(p);
@@ -69,7 +69,7 @@ namespace SurvivalGame.TileEngine
         {
             // Drops come only from a fully grown crop: the plant always, and one of this crop
             // itself half the time.
-            if (testDataVal >= maxData - 1)
+            if (dataValue >= maxData - 1)
             {
                 l.Add(new ItemEntity(Item.GetItem(this.plant, 1), GetTileCenter(x, y)));
                 if (r.NextDouble() < .5)

@@ -11,7 +11,7 @@ namespace SurvivalGame.TileEngine
         {
             this.w = this.h = 1;
             this.layer = 1;
-            // The sprite is chosen by testDataVal: index 0 is closed, index 1 is open.
+            // The sprite is chosen by dataValue: index 0 is closed, index 1 is open.
             dataSprites = new int[] { sprite, sprite + 2 };
         }
 
@@ -22,16 +22,16 @@ namespace SurvivalGame.TileEngine
 
         void Open()
         {
-            testDataVal = 1;
+            dataValue = 1;
         }
         void Close()
         {
-            testDataVal = 0;
+            dataValue = 0;
         }
 
         public override void InteractOn(Items.Item i, PlayerEntity p, Level l)
         {
-            if (testDataVal == 0)
+            if (dataValue == 0)
             {
                 Open();
             }
@@ -47,7 +47,7 @@ namespace SurvivalGame.TileEngine
 
         public override bool IsPassable()
         {
-            return (testDataVal == 1);
+            return (dataValue == 1);
         }
     }
 }

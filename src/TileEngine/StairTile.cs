@@ -45,7 +45,7 @@ namespace SurvivalGame.TileEngine
         {
             // Even data values lead down and odd ones lead up; up stairs draw from the sprite two
             // columns over.
-            return (testDataVal%2 == 0); 
+            return (dataValue%2 == 0); 
         }
         
         public override void InteractOn(Item i, PlayerEntity p, Level l)

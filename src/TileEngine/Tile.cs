@@ -58,7 +58,7 @@ namespace SurvivalGame.TileEngine
         // this exists to show whether or not the tile has been modified
         // for the sake of the rendered variety
         // if this value is under zero, it needs to be updated again
-        public byte testDataVal;
+        public byte dataValue;
 
         // whether or not the tile updates
         public bool updates;
@@ -467,12 +467,12 @@ namespace SurvivalGame.TileEngine
         // returns the sprite after mod has been applied
         public int GetDataSprite()
         {
-            // testDataVal indexes dataSprites directly. A value of 0 or any value at or past the
+            // dataValue indexes dataSprites directly. A value of 0 or any value at or past the
             // array's end yields the base sprite. With the four-entry example above, 3 gives 1686
             // and 4 gives 1680. A fresh tile has a one-entry array, so every value shows the base
             // sprite.
-            if (testDataVal >= dataSprites.Length) return dataSprites[0];
-            else return dataSprites[testDataVal];
+            if (dataValue >= dataSprites.Length) return dataSprites[0];
+            else return dataSprites[dataValue];
         }
 
         /// <summary>
@@ -482,34 +482,31 @@ namespace SurvivalGame.TileEngine
         /// </summary>
         public int GetMod(int x, int y, int c, TileLayer tm)
         {
-            // The flag names don't match their directions. LU reads the tile above, RU the tile to
-            // the left, LD the tile to the right and RD the tile below. The P and T diagonals are
-            // up-right, up-left, down-right and down-left.
-            bool LU = ConnectsTo(tm.GetTile(x, y - 1));
-            bool RU = ConnectsTo(tm.GetTile(x - 1, y));
-            bool LD = ConnectsTo(tm.GetTile(x + 1, y));
-            bool RD = ConnectsTo(tm.GetTile(x, y + 1));
-            bool PLU = ConnectsTo(tm.GetTile(x + 1, y - 1));
-            bool TLU = ConnectsTo(tm.GetTile(x - 1, y - 1));
-            bool PLD = ConnectsTo(tm.GetTile(x + 1, y + 1));
-            bool TLD = ConnectsTo(tm.GetTile(x - 1, y + 1));
+            bool up = ConnectsTo(tm.GetTile(x, y - 1));
+            bool left = ConnectsTo(tm.GetTile(x - 1, y));
+            bool right = ConnectsTo(tm.GetTile(x + 1, y));
+            bool down = ConnectsTo(tm.GetTile(x, y + 1));
+            bool upRight = ConnectsTo(tm.GetTile(x + 1, y - 1));
+            bool upLeft = ConnectsTo(tm.GetTile(x - 1, y - 1));
+            bool downRight = ConnectsTo(tm.GetTile(x + 1, y + 1));
+            bool downLeft = ConnectsTo(tm.GetTile(x - 1, y + 1));
 
             // Each corner looks only at its two edge neighbours and the diagonal between them. The
             // large extra term is added only when both edges connect but the diagonal does not.
             // For example, c = 0 with above and left connected and up-left not connected gives 20
             // + 1 + 44 = 65. With the up-left diagonal also connected it gives 21.
             if (c == 0)
-                return (LU ? 20 : 0) + (RU ? 1 : 0)
-                    + ((!TLU && RU && LU) ? 44 : 0);
+                return (up ? 20 : 0) + (left ? 1 : 0)
+                    + ((!upLeft && left && up) ? 44 : 0);
             else if (c == 1)
-                return (LU ? 20 : 0) + (LD ? -1 : 0)
-                    + ((!PLU && LD && LU) ? 42 : 0);
+                return (up ? 20 : 0) + (right ? -1 : 0)
+                    + ((!upRight && right && up) ? 42 : 0);
             else if (c == 2)
-                return (RU ? 1 : 0) + (RD ? -20 : 0)
-                    + ((!TLD && RU && RD) ? 4 : 0);
+                return (left ? 1 : 0) + (down ? -20 : 0)
+                    + ((!downLeft && left && down) ? 4 : 0);
             else if (c == 3)
-                return (LD ? -1 : 0) + (RD ? -20 : 0)
-                    + ((!PLD && LD && RD) ? 2 : 0);
+                return (right ? -1 : 0) + (down ? -20 : 0)
+                    + ((!downRight && right && down) ? 2 : 0);
             else
                 return 0;
         }

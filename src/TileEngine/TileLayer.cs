@@ -92,13 +92,13 @@ namespace SurvivalGame.TileEngine
             if (x < 0 || x > w - 1 || y < 0 || y > h - 1)
                 return 0;
 
-            return GetTile(x, y).testDataVal;
+            return GetTile(x, y).dataValue;
         }
 
         public void SetData(int x, int y, byte val)
         {
             if (x >= 0 && x <= (w - 1) && y >= 0 && y <= (h - 1))
-                GetTile(x, y).testDataVal = val;
+                GetTile(x, y).dataValue = val;
         }
 
         /// <summary>

@@ -1121,7 +1121,7 @@ namespace SurvivalGame.world
             return map;
         }
 
-        #region cryptsevmk
+        #region crypt
         public TileMapData GetCrypt()
         {
             TileMapData map = new TileMapData(w, h);
