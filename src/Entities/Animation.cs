@@ -15,7 +15,7 @@ namespace SurvivalGame.Entities
         public static Animation PLAYERIDLE = new Animation(Art.i.player, new int[] { 0, 1 }, 2);
         public static Animation PLAYERRUN = new Animation(Art.i.player, new int[] { 0, 2, 0, 3 }, 8);
         public static Animation PLAYERFISH = new Animation(Art.i.player, new int[] { 4, 5 }, 2);
-        public static Animation FIRETEST = new Animation(Art.i.sprite16, new int[] { 80, 81, 82, 83 }, 8);
+        public static Animation FIRE = new Animation(Art.i.sprite16, new int[] { 80, 81, 82, 83 }, 8);
 
         private Texture2D[] sheet;
         private int[] frames;

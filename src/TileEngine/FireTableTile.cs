@@ -21,7 +21,7 @@ namespace SurvivalGame.TileEngine
             : base(x, y, type, hp, updates, 1, sprite)
         {
             this.tableSprite = tableSprite;
-            fire = new Animation(Animation.FIRETEST, true);
+            fire = new Animation(Animation.FIRE, true);
             this.recipes = recipes;
             this.burnTime = burnTime;
 

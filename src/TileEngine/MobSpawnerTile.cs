@@ -68,10 +68,10 @@ namespace SurvivalGame.TileEngine
                 {
                     tm.level.AddCreature(Tile.GetTileCenter(xSpawn, ySpawn), mobID);
 
-                    for (int r = 0; r < 10; r++)
+                    for (int j = 0; j < 10; j++)
                         tm.level.Add(Particle.GetParticle(Tile.GetTileCenter(xSpawn, ySpawn), Particle.hit));
 
-                    for (int r = 0; r < 10; r++)
+                    for (int j = 0; j < 10; j++)
                         tm.level.Add(Particle.GetParticle(Tile.GetTileCenter(x, y), Particle.smoke));
 
                     spawnTimer = 0;

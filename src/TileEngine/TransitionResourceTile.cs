@@ -6,12 +6,12 @@ namespace SurvivalGame.TileEngine
 {
 	public class TransitionResourceTile : ResourceTile
 	{
-		private bool tile = false;
+		private bool transition = false;
 		public TransitionResourceTile(int x, int y, int type, int layer, int hp, int sprite, 
 			bool transition, bool updates) 
 			: base (x, y, type, hp, sprite, updates)
 		{
-			tile = transition;
+			this.transition = transition;
 			this.layer = layer;
 		}
 		public override void Draw(SpriteBatch b, TileLayer tm)
@@ -25,8 +25,8 @@ namespace SurvivalGame.TileEngine
 		{
 			// Quarter c picks a column offset (c % 2) and a row offset (c / 2). Transition sheets
 			// use 3 columns by 60 for each step; plain sheets use 1 by 20. For example, c = 3 with
-			// tile true gives +63.
-			return GetDataSprite() + (c % 2) * (tile ? 3 : 1) + (c / 2) * (tile ? 60 : 20);
+			// transition true gives +63.
+			return GetDataSprite() + (c % 2) * (transition ? 3 : 1) + (c / 2) * (transition ? 60 : 20);
 		}
 		public override bool CanPass(Entity e)
 		{
@@ -35,7 +35,7 @@ namespace SurvivalGame.TileEngine
 		public override bool ConnectsTo(Tile t)
 		{
 			// Only transition-style tiles blend with neighbours of the same type.
-			if (tile)
+			if (transition)
 				return (t.type == type);
 			return false;
 		}

@@ -20,12 +20,12 @@ namespace SurvivalGame.world
         }
       
         /// <summary>
-        /// The base Init must run first so mapGen exists before the map is requested.
+        /// The base Init must run first so mapGenerator exists before the map is requested.
         /// </summary>
         public override void Init()
         {
             base.Init();
-            tilemap.SetMapFromData(mapGen.GetMap(IslandGame.cave1Info.id));
+            tilemap.SetMapFromData(mapGenerator.GetMap(IslandGame.cave1Info.id));
         }
         public override void Update(float seconds)
         {

@@ -20,7 +20,7 @@ namespace SurvivalGame.world
         public override void Init()
         {
             base.Init();
-            tilemap.SetMapFromData(mapGen.GetMap(iD));
+            tilemap.SetMapFromData(mapGenerator.GetMap(iD));
             chestSpawner.AddChests();
         }
         public override void Update(float seconds)

@@ -19,7 +19,7 @@ namespace SurvivalGame.world
         public override void Init()
         {
             base.Init();
-            tilemap.SetMapFromData(mapGen.GetMap(IslandGame.underworldInfo.id));
+            tilemap.SetMapFromData(mapGenerator.GetMap(IslandGame.underworldInfo.id));
         }
 
         public override void Update(float seconds)

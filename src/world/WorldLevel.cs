@@ -21,7 +21,7 @@ namespace SurvivalGame.world
             base.Init();
             // The map has to be set before chests and animals are placed, since both check the
             // tiles.
-            tilemap.SetMapFromData(mapGen.GetMap(IslandGame.overworldInfo.id));
+            tilemap.SetMapFromData(mapGenerator.GetMap(IslandGame.overworldInfo.id));
             chestSpawner.AddChests();
             mobMan.PopulateAnimals();
         }
