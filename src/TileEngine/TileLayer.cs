@@ -152,8 +152,6 @@ namespace SurvivalGame.TileEngine
         /// </summary>
         public int GetMod(Tile t, int x, int y,int c)
         {
-            int val = 0;
-
             bool up = t.ConnectsTo(GetTile(x, y - 1));
 
 
@@ -161,7 +159,7 @@ namespace SurvivalGame.TileEngine
 
             if (c == 0)
                 return (up ? 20 : 0) + (left ? 1 : 0);
-            return val;
+            return 0;
         }
        
     }

@@ -227,9 +227,9 @@ namespace SurvivalGame.TileEngine
 		/// Tiles, biomes and data bytes are flattened with x = i % w and y = i / w, the same order
 		/// Load reads them back.
 		/// </summary>
-		public SaveLoad.MapSaveData Save()
+		public MapSaveData Save()
 		{
-			SaveLoad.MapSaveData data = new SaveLoad.MapSaveData();
+			MapSaveData data = new MapSaveData();
 			data.tilesBase = GetTilesToInt(0);
 			data.tilesTop = GetTilesToInt(1);
 
@@ -265,7 +265,7 @@ namespace SurvivalGame.TileEngine
 		/// Tiles are placed before the chests, because SetChests only fills cells that already hold
 		/// a ContainerTile. Data bytes are restored last.
 		/// </summary>
-		public void Load(SaveLoad.MapSaveData data)
+		public void Load(MapSaveData data)
 		{
 			SetTiles(data.tilesBase, 0);
 			SetTiles(data.tilesTop, 1);

@@ -41,7 +41,7 @@ namespace SurvivalGame.world
         public static Random r = new Random();
 
         protected MapGen mapgen;
-        protected MapGenerator mapGen;
+        protected MapGenerator mapGenerator;
 
         public int w, h;
 
@@ -54,15 +54,15 @@ namespace SurvivalGame.world
             tilemap = new TileMap(w, h, this);
             lightmap = new LightMap(w, h, this);
 
-            entities = new List<SurvivalGame.Entities.Entity>();
+            entities = new List<Entity>();
             particles = new List<Particle>();
 
             mobMan = new MobManager(this);
             chestSpawner = new ChestSpawner(this);
 
-            // The quad tree covers the whole map in pixels: each tile is 16 units times
+            // The quad tree covers the whole map in pixels: each tile is Tile.tS units times
             // Settings.scale, so a 100 by 100 map at scale 2 gives a 3200 by 3200 rectangle.
-            quadTree = new QuadTree( new Rectangle(0,0,w * (int) Settings.scale * 16, h * (int) Settings.scale * 16));
+            quadTree = new QuadTree( new Rectangle(0,0,w * (int) Settings.scale * Tile.tS, h * (int) Settings.scale * Tile.tS));
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace SurvivalGame.world
 
         public virtual void Init() {
                mapgen = new MapGen(w, h);
-            mapGen = new MapGenerator(w, h);
+            mapGenerator = new MapGenerator(w, h);
 
         }
 
@@ -383,7 +383,6 @@ namespace SurvivalGame.world
         /// </summary>
         public Point FindRandomTile(int tile, int attempts)
         {
-            Point p = Point.Zero;
             for (int i = 0; i < attempts; i++)
             {
                 int x = r.Next(w);
@@ -393,7 +392,7 @@ namespace SurvivalGame.world
                     return new Point(x, y);
             }
 
-            return p;
+            return Point.Zero;
         }
 
         public List<Entity> GetEntitiesInRect(int x, int y, int rw, int rh)
@@ -419,7 +418,7 @@ namespace SurvivalGame.world
         /// </summary>
         public int CreatureCountInRect(int x, int y, int rw, int rh)
         {
-            int ps = (int)Settings.scale * 16;
+            int ps = (int)Settings.scale * Tile.tS;
             return GetCreaturesInRect(x * ps, y * ps, rw * ps, rh * ps).Count();
         }
 
@@ -428,7 +427,6 @@ namespace SurvivalGame.world
         /// </summary>
         public Point FindRandomPassableTile(int attempts)
         {
-            Point p = Point.Zero;
             for (int i = 0; i < attempts; i++)
             {
                 int x = r.Next(w);
@@ -438,7 +436,7 @@ namespace SurvivalGame.world
                     return new Point(x, y);
             }
 
-            return p;
+            return Point.Zero;
         }
 
         public bool EntityMoveBoundsInTile(int x, int y)
