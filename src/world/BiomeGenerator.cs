@@ -192,12 +192,12 @@ namespace SurvivalGame.world
 			return p;
 		}
 
-		private void SetCircle(int x, int y, int r, byte biome)
+		private void SetCircle(int x, int y, int radius, byte biome)
 		{
-			for (int xp = x - r; xp < x + r; xp++)
+			for (int xp = x - radius; xp < x + radius; xp++)
 			{
-				for (int yp = y - r; yp < y + r; yp++)
-				if ((xp - x) * (xp - x) + (yp - y) * (yp - y) < r * r)
+				for (int yp = y - radius; yp < y + radius; yp++)
+				if ((xp - x) * (xp - x) + (yp - y) * (yp - y) < radius * radius)
 				SetCell(xp, yp, biome);
 			}
 		}

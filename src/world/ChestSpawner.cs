@@ -40,8 +40,8 @@ namespace SurvivalGame.world
                 List<Resource> lootList = t.GetLoot();
                 Inventory chestInv = new Inventory(lootList.Count());
 
-                foreach (Resource r in lootList)
-                    chestInv.AddItem(Item.GetItem(r, -1));
+                foreach (Resource res in lootList)
+                    chestInv.AddItem(Item.GetItem(res, -1));
 
                 int x = spawns[i].X;
                 int y = spawns[i].Y;

@@ -4,23 +4,23 @@ using Microsoft.Xna.Framework.Graphics;
 namespace SurvivalGame.world
 {
    /// <summary>
-   /// General level whose map and info both come from iD. Chests are added only after the map is
+   /// General level whose map and info both come from id. Chests are added only after the map is
    /// set, so spawn checks see the final tiles.
    /// </summary>
    class GameLevel : Level
     {
-       public byte iD;
-        public GameLevel(IslandGame game, int w, int h, byte iD)
+       public byte id;
+        public GameLevel(IslandGame game, int w, int h, byte id)
             : base(game, w, h)
         {
-            this.iD = iD;
+            this.id = id;
         }
 
 
         public override void Init()
         {
             base.Init();
-            tilemap.SetMapFromData(mapGenerator.GetMap(iD));
+            tilemap.SetMapFromData(mapGenerator.GetMap(id));
             chestSpawner.AddChests();
         }
         public override void Update(float seconds)
@@ -30,9 +30,9 @@ namespace SurvivalGame.world
 
         public override LevelStruct GetInfo()
         {
-            // iD must match a LevelStruct that has already been built, or this returns a default
+            // id must match a LevelStruct that has already been built, or this returns a default
             // entry.
-            return LevelStruct.levelData[iD];
+            return LevelStruct.levelData[id];
         }
 
         public override float GetGlobalLight()

@@ -61,10 +61,10 @@ namespace SurvivalGame.world
             {
                 for (int y = 0; y < h; y++)
                 {
-                    byte biom = biomeGrid[x, y];
+                    byte biome = biomeGrid[x, y];
                     for (int i = 0; i < biomes.Count; i++)
                     {
-                        if (biomes[i].biomeType == biom)
+                        if (biomes[i].biomeType == biome)
                         {
                             map.baseLayer[x, y] = biomes[i].baseLayer[x, y];
                             map.topLayer[x, y] = biomes[i].topLayer[x, y];
