@@ -76,9 +76,8 @@ namespace SurvivalGame.world
          */
         public void DoLight(int x, int y, int light)
         {
-            // OnScreen returns true when the source's box misses the screen, so the negation makes
-            // this run only for visible sources.
-            if (!OnScreen(x, y, light))
+            // Runs only for sources whose box reaches the screen.
+            if (!OffScreen(x, y, light))
             {
                 x -= light / 2;
                 y -= light / 2;
@@ -92,8 +91,7 @@ namespace SurvivalGame.world
                 {
                     for (int i = 0; i < light*2; i++)
                     {
-                        float _float = toSet[j, i] /5f;
-                        AddLight(_float, j+x*2, i+y*2);
+                        AddLight(toSet[j, i] /5f, j+x*2, i+y*2);
                     }
                 }
             }
@@ -147,17 +145,17 @@ namespace SurvivalGame.world
                     {
                         for (int j = y - rad; j < y + rad + 1; j++)
                         {
-                            int del_X = x - i;
-                            int del_Y = y - j;
+                            int dx = x - i;
+                            int dy = y - j;
 
                             // The distance is truncated to whole cells, so rings share one level.
                             // For rad 4, a cell at distance 2.5 gets (4-2)/4*2 = 1.0 before the
                             // cap.
-                            int a = (int)Math.Sqrt(1.0 * del_X * del_X + del_Y * del_Y);
+                            int a = (int)Math.Sqrt(1.0 * dx * dx + dy * dy);
 
                             if (a <= rad)
                             {
-                                float lit = (float)(rad - a) / (float)rad;
+                                float lit = (float)(rad - a) / rad;
                                 AddLight(lit * 2, i, j);
                             }
                         }
@@ -166,7 +164,7 @@ namespace SurvivalGame.world
             }
         }
 
-        bool OnScreen(int x, int y, int light)
+        bool OffScreen(int x, int y, int light)
         {
             int d = light * cellSize;
             Rectangle r = new Rectangle(x * 48 - d, y * 48 - d, d * 2, d * 2);

@@ -361,7 +361,6 @@ namespace SurvivalGame.world
                 {
                     int c = (int)noise[x, y];
                     int c2 = (int)noise2[x, y];
-                    int c3 = (int)noise3[x, y];
                     SetTile(x, y, Tile.MOUNTAIN);
 
                     if (c > 140 && c < 165)
@@ -817,7 +816,7 @@ namespace SurvivalGame.world
         public TileMapData GetCave1()
         {
             TileMapData map = new TileMapData(w, h);
-            int dr = Tile.DARKDIRT;
+            int floorType = Tile.DARKDIRT;
             SetAllNew(Tile.MOUNTAIN);
 
             //terrain
@@ -837,10 +836,10 @@ namespace SurvivalGame.world
                     double c2 = noise2[x, y];
 
                     if (c > 130 && c < 155)
-                        SetTile(x, y, dr);
+                        SetTile(x, y, floorType);
 
                     if (c2 > 130 && c2 < 155)
-                        SetTile(x, y, dr);
+                        SetTile(x, y, floorType);
                 }
             }
 
@@ -891,7 +890,7 @@ namespace SurvivalGame.world
         public TileMapData GetCave2()
         {
             TileMapData map = new TileMapData(w, h);
-            int dr = Tile.ROCKFLOOR;
+            int floorType = Tile.ROCKFLOOR;
             SetAllNew(Tile.MOUNTAIN);
 
             //terrain
@@ -908,10 +907,10 @@ namespace SurvivalGame.world
                     // The first noise band starts at 135 here, not 130 as in GetCave1, which gives
                     // fewer floor cells.
                     if (c > 135 && c < 155)
-                        SetTile(x, y, dr);
+                        SetTile(x, y, floorType);
 
                     if (c2 > 130 && c2 < 155)
-                        SetTile(x, y, dr);
+                        SetTile(x, y, floorType);
                 }
             }
 
@@ -956,7 +955,7 @@ namespace SurvivalGame.world
         public TileMapData GetCave3()
         {
             TileMapData map = new TileMapData(w, h);
-            int dr = Tile.ROCKFLOOR;
+            int floorType = Tile.ROCKFLOOR;
             SetAllNew(Tile.MOUNTAIN);
 
             //terrain
@@ -971,10 +970,10 @@ namespace SurvivalGame.world
                     double c2 = noise2[x, y];
 
                     if (c > 135 && c < 155)
-                        SetTile(x, y, dr);
+                        SetTile(x, y, floorType);
 
                     if (c2 > 130 && c2 < 155)
-                        SetTile(x, y, dr);
+                        SetTile(x, y, floorType);
                 }
             }
 
