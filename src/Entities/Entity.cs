@@ -190,11 +190,11 @@ namespace SurvivalGame.Entities
         {
             // X and Y are tried separately, so a blocked axis stops only that axis and the entity
             // slides along walls.
-            AttemptMove2(new Vector2(amount.X, 0));
-            AttemptMove2(new Vector2(0, amount.Y));
+            AttemptAxisMove(new Vector2(amount.X, 0));
+            AttemptAxisMove(new Vector2(0, amount.Y));
         }
 
-        public void AttemptMove2(Vector2 amount)
+        public void AttemptAxisMove(Vector2 amount)
         {
             Vector2 old = pos;
             MoveBy(amount);
