@@ -37,7 +37,7 @@ namespace SurvivalGame.TileEngine
         // the health of the tile
         public int health;
 
-        // the sprite of the test
+        // the base sprite of the tile
         public int sprite;
 
         // tracks the width and height of this tile
