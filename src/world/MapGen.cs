@@ -1302,12 +1302,12 @@ namespace SurvivalGame.world
             if (iterations > 0)
             {
                 int dir = r.Next(4);
-                Point d2 = GetRandomDirection((byte)dir);
+                Point step = GetRandomDirection((byte)dir);
                 for (int i = 0; i < s; ++i)
                 {
                     SetTile(x, y, tile);
-                    x += d2.X;
-                    y += d2.Y;
+                    x += step.X;
+                    y += step.Y;
                 }
                 // x and y have already moved s cells, so the next run carries on from the end of
                 // this one.
@@ -1333,26 +1333,26 @@ namespace SurvivalGame.world
         /// </summary>
         private Point GetRandomDirection(byte dir)
         {
-            Point d2;
+            Point step;
             //box dir
             if (dir == 0)
             {
-                d2 = new Point(0, -1);
+                step = new Point(0, -1);
             }
             else if (dir == 1)
             {
-                d2 = new Point(1, 0);
+                step = new Point(1, 0);
             }
             else if (dir == 2)
             {
-                d2 = new Point(0, 1);
+                step = new Point(0, 1);
             }
             else if (dir == 3)
             {
-                d2 = new Point(-1, 0);
+                step = new Point(-1, 0);
             }
-            else d2 = Point.Zero;
-            return d2;
+            else step = Point.Zero;
+            return step;
         }
 
         /// <summary>
